@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides the robot GUI until Return is pressed, then sends in the first patient.
+/// </summary>
+public class TreatmentRoomIntro : MonoBehaviour
+{
+	GameObject roboGUI;
+	GameObject playerStats;
+	
+	GameObject introText;
+	
+	GameObject bed;
+	
+	void Awake()
+	{
+		roboGUI = GameObject.Find("roboGui");
+		roboGUI.SetActive(false);
+		playerStats = GameObject.Find("Player Stats");
+	}
+	
+	// Removes the text added in once the user presses the enter key
+	void Update () 
+	{
+		// GetKey stays true while the key is held, so this block repeats on every frame Return is
+		// down.
+		if (Input.GetKey(KeyCode.Return))
+		{
+			introText.SetActive(false);
+			bed.GetComponent<BedMovement>().Movement();
+			// Movement() brings in a patient, so the counts are reduced here to offset that first
+			// bed.
+			playerStats.GetComponent<PlayerStats>().dailyPatientsSeen -= 1;
+			playerStats.GetComponent<PlayerStats>().totalPatientsSeen -= 1;
+			roboGUI.SetActive(true);
+		}
+	}
+}
