@@ -39,7 +39,7 @@ public class BedMovement : MonoBehaviour
 	
 	void Start()
 	{
-		speed = GameObject.Find("Player Stats").GetComponent<PlayerStats>().bedMovementSpeed;
+		speed = (float)GameObject.Find("Player Stats").GetComponent<PlayerStats>().bedMovementSpeed;
 	}
 	
 	//set endPosition vector to move the bed away or back into view

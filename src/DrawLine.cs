@@ -35,7 +35,7 @@ public class DrawLine : MonoBehaviour {
     
     private Camera camera;
    
-	void Start () {
+	public void Start () {
 
 	    // Start and end are converted with this camera, so the line is fixed to where both objects
 	    // sit on screen at Start.

@@ -60,7 +60,7 @@ public class WarningBox : MonoBehaviour
 
         // A faster bed shortens the delay, e.g. delayBefore 3 and bedMovementSpeed 1 gives a 2
         // second wait before the panel shows.
-        float waitTime = delayBefore - playerStats.bedMovementSpeed;
+        float waitTime = delayBefore - (float)playerStats.bedMovementSpeed;
 
         yield return new WaitForSeconds(waitTime);
 

@@ -1,0 +1,27 @@
+// Stand-in for the Graph Maker asset (WMG_Series, WMG_Axis_Graph, WMG_Grid): a series keeps its
+// points and colour, the axis graph its tick and label flags. Nothing is drawn.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class WMG_Series : MonoBehaviour
+{
+    public List<Vector2> pointValues = new List<Vector2>();
+    public Color pointColor = Color.white;
+    public Color shownPointColor = Color.white;
+
+    /// <summary>The points drawn, as of the last refresh.</summary>
+    public List<Vector2> shownPoints = new List<Vector2>();
+
+    public void UpdatePointColor() { shownPointColor = pointColor; }
+    public void CreateOrDeleteSpritesBasedOnPointValues() { shownPoints = new List<Vector2>(pointValues); }
+}
+
+public class WMG_Axis_Graph : MonoBehaviour
+{
+    public bool hideXTicks, hideYTicks, hideXLabels, hideYLabels;
+}
+
+public class WMG_Grid : MonoBehaviour
+{
+    public int gridNumNodesX, gridNumNodesY;
+}
