@@ -130,6 +130,7 @@ namespace UnityEngine
             if (Logged != null) Logged(message == null ? "Null" : message.ToString());
         }
         public static void LogError(object message) { Log(message); }
+        internal static void ClearListeners() { Logged = null; }
     }
 
     public class GUISkin : Object { }

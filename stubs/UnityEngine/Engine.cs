@@ -33,12 +33,13 @@ namespace UnityEngine
         {
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear(); invokes.Clear(); touching.Clear();
             pendingLevel = null; QuitRequested = false; deferredAwake = null;
+            SceneLoaded = null; ExceptionThrown = null; Debug.ClearListeners();
             Time.Reset(); Input.Clear(); GUI.Reset(); PlayerPrefs.DeleteAll();
             Application.loadedLevelName = "";
             Screen.showCursor = true;
         }
 
-        /// <summary>Loads a scene now: drops what is not kept, builds the scene, then wakes it.</summary>
+        /// <summary>Loads a scene now: tells the host, drops what is not kept, builds the scene, then wakes it.</summary>
         public static void LoadScene(string sceneName)
         {
             Action builder;
@@ -46,14 +47,13 @@ namespace UnityEngine
             {
                 throw new ArgumentException("Scene '" + sceneName + "' is not registered");
             }
+            if (SceneLoaded != null) SceneLoaded(sceneName);
             foreach (GameObject g in objects.ToList())
             {
                 if (!g.destroyed && g.transform.parent == null && !g.keepOnLoad) DestroyNow(g);
             }
             touching.Clear();
             Application.loadedLevelName = sceneName;
-            Console.Out.Flush();
-            if (SceneLoaded != null) SceneLoaded(sceneName);
             deferredAwake = new List<Component>();
             try
             {
@@ -65,15 +65,33 @@ namespace UnityEngine
                 deferredAwake = null;
                 foreach (Component c in toWake)
                 {
-                    if (c.gameObject.activeInHierarchy) Awake(c);
+                    if (c.gameObject.activeInHierarchy) Safe(() => Awake(c));
                 }
             }
         }
 
         public static event Action<string> SceneLoaded;
 
+        /// <summary>An exception from a script: Unity reports it and goes on with the frame.</summary>
+        public static event Action<Exception> ExceptionThrown;
+
+        private static void Safe(Action call)
+        {
+            try
+            {
+                call();
+            }
+            catch (Exception e)
+            {
+                if (ExceptionThrown == null) throw;
+                ExceptionThrown(e);
+            }
+        }
+
         internal static void Register(GameObject g) { objects.Add(g); }
         internal static IEnumerable<GameObject> AllObjects() { return objects.Where(g => !g.destroyed); }
+        /// <summary>The scene's active objects, for the host to show.</summary>
+        public static List<GameObject> ActiveObjects() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 
         internal static void Awake(Component c)
         {
@@ -133,7 +151,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in g.GetComponents<MonoBehaviour>())
             {
-                if (mb.isActiveAndEnabled || message.StartsWith("OnTrigger")) Send(mb, message, args);
+                if (mb.isActiveAndEnabled || message.StartsWith("OnTrigger")) Safe(() => Send(mb, message, args));
             }
         }
 
@@ -152,12 +170,12 @@ namespace UnityEngine
                 if (!mb.started && mb.isActiveAndEnabled && !mb.destroyed)
                 {
                     mb.started = true;
-                    Send(mb, "Start");
+                    Safe(() => Send(mb, "Start"));
                 }
             }
             foreach (MonoBehaviour mb in LiveBehaviours())
             {
-                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Send(mb, "Update");
+                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Safe(() => Send(mb, "Update"));
             }
             RunInvokes();
             RunCoroutines();
@@ -165,7 +183,7 @@ namespace UnityEngine
             GUI.BeginFrame();
             foreach (MonoBehaviour mb in LiveBehaviours())
             {
-                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Send(mb, "OnGUI");
+                if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Safe(() => Send(mb, "OnGUI"));
             }
             GUI.EndFrame();
             EndOfFrame();
@@ -187,7 +205,7 @@ namespace UnityEngine
             {
                 string level = pendingLevel;
                 pendingLevel = null;
-                LoadScene(level);
+                Safe(() => LoadScene(level));
             }
         }
 
@@ -242,7 +260,7 @@ namespace UnityEngine
                     coroutines.Remove(co);
                     continue;
                 }
-                if (Ready(co)) Advance(co);
+                if (Ready(co)) Safe(() => Advance(co));
             }
             coroutines.RemoveAll(co => co.done);
         }
@@ -291,7 +309,7 @@ namespace UnityEngine
             {
                 if (i.Item3 > Time.time) continue;
                 invokes.Remove(i);
-                if (i.Item1) Send(i.Item1, i.Item2);
+                if (i.Item1) Safe(() => Send(i.Item1, i.Item2));
             }
         }
 
@@ -310,13 +328,13 @@ namespace UnityEngine
             foreach (Tuple<Collider2D, Collider2D> pair in now)
             {
                 string message = touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-                SendToObject(pair.Item1.gameObject, message, pair.Item2);
-                SendToObject(pair.Item2.gameObject, message, pair.Item1);
+                Safe(() => SendToObject(pair.Item1.gameObject, message, pair.Item2));
+                Safe(() => SendToObject(pair.Item2.gameObject, message, pair.Item1));
             }
             foreach (Tuple<Collider2D, Collider2D> pair in touching.Where(p => !now.Contains(p)).ToList())
             {
-                if (pair.Item1) SendToObject(pair.Item1.gameObject, "OnTriggerExit2D", pair.Item2);
-                if (pair.Item2) SendToObject(pair.Item2.gameObject, "OnTriggerExit2D", pair.Item1);
+                if (pair.Item1) Safe(() => SendToObject(pair.Item1.gameObject, "OnTriggerExit2D", pair.Item2));
+                if (pair.Item2) Safe(() => SendToObject(pair.Item2.gameObject, "OnTriggerExit2D", pair.Item1));
             }
             touching.Clear();
             touching.UnionWith(now);

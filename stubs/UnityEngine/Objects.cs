@@ -150,7 +150,7 @@ namespace UnityEngine
         }
         private static void Collect<T>(Transform t, List<T> found) where T : class
         {
-            if (!t.gameObject.activeInHierarchy && t.gameObject.transform.parent != null) return;
+            if (!t.gameObject.activeInHierarchy) return;
             found.AddRange(t.gameObject.GetComponents<T>());
             foreach (Transform child in t) Collect(child, found);
         }
