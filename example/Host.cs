@@ -13,7 +13,7 @@ namespace Example
 {
     public class Host
     {
-        public const float FrameSeconds = 0.05f;
+        public const float FrameSeconds = 0.02f;
         private readonly TextWriter output;
         private readonly Dictionary<object, string> shown = new Dictionary<object, string>();
         private string shownGui = "";
@@ -126,6 +126,10 @@ namespace Example
             {
                 foreach (TextMesh mesh in g.GetComponents<TextMesh>()) Show(mesh, g.name + ": " + mesh.text);
                 foreach (Text text in g.GetComponents<Text>()) Show(text, g.name + ": " + text.text);
+                foreach (AudioSource source in g.GetComponents<AudioSource>())
+                {
+                    Show(source, "audio " + g.name + ": volume " + source.volume.ToString("0.00") + (source.mute ? ", muted" : ""), true);
+                }
                 foreach (WMG_Series series in g.GetComponents<WMG_Series>())
                 {
                     Show(series, "graph " + g.name + ": " + string.Join(" ", series.pointValues.Select(p => p.ToString())));
@@ -143,13 +147,13 @@ namespace Example
             }
         }
 
-        private void Show(object key, string text)
+        private void Show(object key, string text, bool onlyChanges = false)
         {
             string old;
             if (shown.TryGetValue(key, out old) && old == text) return;
             bool first = old == null;
             shown[key] = text;
-            if (first && text.EndsWith(": ")) return;
+            if (first && (onlyChanges || text.EndsWith(": "))) return;
             Print(text.Replace("\n", "\n    "));
         }
 

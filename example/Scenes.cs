@@ -20,6 +20,8 @@ namespace Example
             devMenu = dev;
             PlayerStatsPrefab = BuildPlayerStatsPrefab();
             Engine.RegisterScene("Main Menu", MainMenuScene);
+            Engine.RegisterScene("intro", IntroScene);
+            Engine.RegisterScene("MailScene", MailScene);
         }
 
         private static GameObject BuildPlayerStatsPrefab()

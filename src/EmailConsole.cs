@@ -128,6 +128,14 @@ public class EmailConsole : MonoBehaviour
         {
             playerStats.ConfirmSideWithHacker();
         }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORSIDINGWITHKING)
+        {
+            playerStats.sideWithKing = true;
+        }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORSIDINGWITHTEO)
+        {
+            playerStats.sideWithTeo = true;
+        }
         else if (index == CoreValues.ValueManager.GET_INDEXFOROBJECTIVESACCURACYCHANGE)
         {
             playerStats.ChangeAccuracyObjective(80);

@@ -40,6 +40,24 @@ namespace Tests
 
         protected static PlayerStats Stats { get { return Find<PlayerStats>("Player Stats"); } }
 
+        protected static string TextOf(string name)
+        {
+            GameObject g = GameObject.Find(name);
+            Assert.True(g, "no active object named " + name);
+            TextMesh mesh = g.GetComponent<TextMesh>();
+            return mesh != null ? mesh.text : g.GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        /// <summary>Starts at the main menu, then opens a scene with "Player Stats" at this level.</summary>
+        protected PlayerStats StartAt(string scene, int level)
+        {
+            Host.Start();
+            Stats.level = level;
+            Stats.activeEmails = Stats.BuildInitialActiveEmailList();
+            Host.Load(scene);
+            return Stats;
+        }
+
         /// <summary>The IMGUI buttons drawn in the last frame.</summary>
         protected static string[] Buttons
         {

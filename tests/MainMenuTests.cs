@@ -1,3 +1,5 @@
+using Example;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -11,6 +13,65 @@ namespace Tests
             Assert.Equal(new[] { "New Game", "Quit" }, Buttons);
             Run("button Quit");
             Assert.True(Host.Quit);
+        }
+
+        [Fact]
+        public void NewGameOverASaveAsksFirstAndResumeRestoresIt()
+        {
+            StartAt("MailScene", 4);
+            Assert.Equal("game saved", TextOf("saving"));
+            Host.Load("Main Menu");
+            Assert.Equal(new[] { "Resume", "New Game", "Quit" }, Buttons);
+
+            Run("button New Game");
+            Assert.Contains("Yes", Buttons);
+            Run("button No");
+            Assert.DoesNotContain("Yes", Buttons);
+            Assert.Equal("Main Menu", Application.loadedLevelName);
+
+            Stats.level = 0;
+            Run("button Resume");
+            Assert.Equal("MailScene", Application.loadedLevelName);
+            Assert.Equal(4, Stats.level);
+
+            Host.Load("Main Menu");
+            Run("button New Game", "button Yes");
+            Assert.Equal("intro", Application.loadedLevelName);
+        }
+
+        [Fact]
+        public void ALevelOutOfRangeOnlyClosesThePrompt()
+        {
+            StartAt("MailScene", 2);
+            Host dev = new Host(true, Output);
+            dev.Start();
+            Assert.Equal(new[] { "Load Game", "Level Select", "Endings", "Quit" }, Buttons);
+            dev.Run("button Level Select");
+            dev.Run("type 40");
+            dev.Run("button OK");
+            Assert.Equal("Main Menu", Application.loadedLevelName);
+            Assert.DoesNotContain("OK", Buttons);
+        }
+
+        [Fact]
+        public void PauseStopsTimeAndOptionsSaveAndApplyTheVolumes()
+        {
+            StartAt("MailScene", 0);
+            Assert.True(Find<AudioSource>("PlaylistController").mute);
+            Run("press Escape");
+            Assert.Equal(0, Time.timeScale);
+            Assert.Equal(new[] { "Resume", "Options", "Exit Game" }, Buttons);
+
+            Run("button Options", "button Sound FX Volume", "slider 0 0.3", "button Music Volume", "slider 1 0.6", "button Back");
+            Assert.Equal(0.3f, PlayerPrefs.GetFloat("fxVolume"));
+            Assert.Equal(0.3f, Find<AudioSource>("Audio Controller").volume);
+            Assert.Equal(0.6f, Find<AudioSource>("PlaylistController").volume);
+            Run("button Resume");
+            Assert.Equal(1, Time.timeScale);
+            Assert.Empty(Buttons);
+
+            Host.Load("MailScene");
+            Assert.Equal(0.3f, Find<AudioSource>("Audio Controller").volume);
         }
     }
 }
