@@ -22,6 +22,7 @@ namespace Example
             Engine.RegisterScene("Main Menu", MainMenuScene);
             Engine.RegisterScene("intro", IntroScene);
             Engine.RegisterScene("MailScene", MailScene);
+            Engine.RegisterScene("Email alt", EmailAltScene);
         }
 
         private static GameObject BuildPlayerStatsPrefab()

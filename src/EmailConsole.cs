@@ -148,6 +148,26 @@ public class EmailConsole : MonoBehaviour
         {
             playerStats.AddPatientsToObjectives(2);
         }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORBEDUPGRADE)
+        {
+            playerStats.UpgradeBedSpeed();
+        }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORSCANMOVEMENTUPGRADE)
+        {
+            playerStats.UpgradeScannerSpeed();
+        }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORSCANNOISEUPGRADE)
+        {
+            playerStats.UpgradeScanNoise();
+        }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORSCANRATEUPGRADE)
+        {
+            playerStats.UpgradeScanRate();
+        }
+        else if (index == CoreValues.ValueManager.GET_INDEXFORREDUCINGDIFFICULTY)
+        {
+            playerStats.SetNewAccuracyModifier(-10);
+        }
         else if (choiceEmailIndex == 1)
         {
             playerStats.AddChoiceEmails(index);

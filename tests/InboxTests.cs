@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +8,11 @@ namespace Tests
         [Fact]
         public void FiveEmailsAPageWithNextAndBack()
         {
-            Host.Start();
-            Stats.activeEmails = Enumerable.Range(0, 3).SelectMany(i => Stats.BuildInitialActiveEmailList()).ToList();
-            Host.Load("MailScene");
+            StartAt("MailScene", 0);
             Assert.Equal("02", TextOf("total pages"));
             Run("click next");
             Assert.Equal("02", TextOf("current page"));
-            Assert.Equal("King, Jamie", TextOf("email 1 from"));
+            Assert.Equal("Newman, Dennis", TextOf("email 1 from"));
             Assert.Equal(" ", TextOf("email 2 from"));
             Run("click back");
             Assert.Equal("01", TextOf("current page"));

@@ -51,6 +51,13 @@ namespace Tests
             dev.Run("button OK");
             Assert.Equal("Main Menu", Application.loadedLevelName);
             Assert.DoesNotContain("OK", Buttons);
+
+            dev.Run("button Level Select");
+            dev.Run("type 5");
+            dev.Run("button OK");
+            Assert.Equal("Email alt", Application.loadedLevelName);
+            Assert.Equal(5, Stats.level);
+            Assert.True(Stats.levelSelect);
         }
 
         [Fact]
