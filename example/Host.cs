@@ -13,7 +13,7 @@ namespace Example
 {
     public class Host
     {
-        public const float FrameSeconds = 0.02f;
+        public const float FrameSeconds = 1f / 60f;
         private readonly TextWriter output;
         private readonly Dictionary<object, string> shown = new Dictionary<object, string>();
         private string shownGui = "";

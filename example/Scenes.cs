@@ -19,10 +19,13 @@ namespace Example
         {
             devMenu = dev;
             PlayerStatsPrefab = BuildPlayerStatsPrefab();
+            squarePrefab = null;
             Engine.RegisterScene("Main Menu", MainMenuScene);
             Engine.RegisterScene("intro", IntroScene);
             Engine.RegisterScene("MailScene", MailScene);
             Engine.RegisterScene("Email alt", EmailAltScene);
+            Engine.RegisterScene("treatmentRoomNew", TreatmentRoomScene);
+            Engine.RegisterScene("treatmentRoomNew copy", TreatmentRoomScene);
         }
 
         private static GameObject BuildPlayerStatsPrefab()

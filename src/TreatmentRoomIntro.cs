@@ -16,6 +16,8 @@ public class TreatmentRoomIntro : MonoBehaviour
 	{
 		roboGUI = GameObject.Find("roboGui");
 		roboGUI.SetActive(false);
+		introText = gameObject;
+		bed = GameObject.Find("bed");
 		playerStats = GameObject.Find("Player Stats");
 	}
 	

@@ -322,6 +322,8 @@ namespace UnityEngine
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
+                    // as with Unity's static triggers, two triggers alone do not meet
+                    if (colliders[i].isTrigger && colliders[j].isTrigger) continue;
                     if (colliders[i].bounds.Intersects(colliders[j].bounds)) now.Add(Tuple.Create(colliders[i], colliders[j]));
                 }
             }

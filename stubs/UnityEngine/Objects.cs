@@ -92,9 +92,23 @@ namespace UnityEngine
         {
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            if (c is MonoBehaviour) Serialize(c);
             components.Add(c);
             if (activeInHierarchy) Engine.Awake(c);
             return c;
+        }
+
+        /// <summary>As Unity's serializer does: a script's public strings, arrays and lists start empty, not null.</summary>
+        private static void Serialize(Component c)
+        {
+            foreach (System.Reflection.FieldInfo f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+            {
+                if (f.GetValue(c) != null || f.IsInitOnly) continue;
+                Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+            }
         }
 
         public T GetComponent<T>() where T : class { return (T)(object)GetComponent(typeof(T)); }
