@@ -99,7 +99,7 @@ namespace Example
         private static GameObject Make(string name, GameObject parent = null)
         {
             GameObject g = new GameObject(name);
-            if (parent) g.transform.SetParent(parent.transform);
+            if (parent) g.transform.SetParent(parent.transform, false);
             return g;
         }
 

@@ -282,7 +282,7 @@ namespace Example
             generator.numberOfRows = 5;
             generator.squareWidthAndHeight = 0.3f;
             generator.columnDelay = 0.05f;
-            generator.cubeColours = new[] { Placeholder<Material>("blue"), Placeholder<Material>("green"), Placeholder<Material>("red") };
+            generator.cubeColours = new[] { Placeholder<Material>("blue"), Placeholder<Material>("green"), Placeholder<Material>("red"), Placeholder<Material>("purple") };
             FalseColourImageScanning scanning = grid.AddComponent<FalseColourImageScanning>();
             scanning.white = Placeholder<Material>("white");
             scanning.yellow = Placeholder<Material>("yellow");

@@ -33,20 +33,23 @@ public class TreatmentRoomTargetTextDisplay : MonoBehaviour
         playerstats = GameObject.Find("Player Stats").GetComponent<PlayerStats>();
         GetComponent<AutoType>().message = string.Empty;
 
+        // setCurrentObjectives clears the bonus objectives, so they are read before it runs.
+        int patientsToAdd = playerstats.patientsToAdd;
+        int newAccuracy = playerstats.newAccuracy;
         currentObjectives = FormatCurrentLevelObjectivesList();
 
         // Extra patients are added after the objectives have been passed to PlayerStats, because
         // the list instance is shared. For example, a target of 5 with patientsToAdd 2 becomes 7.
-        currentObjectives[0] += playerstats.patientsToAdd;
+        currentObjectives[0] += patientsToAdd;
 
         if (currentObjectives.Count > 1)
         {
             // A nonzero newAccuracy overrides everything else. Otherwise choices made in the story
             // can fix accuracy at 100 or 0 on certain levels, and if none applies the modifier is
             // added to the file value.
-            if (playerstats.newAccuracy != 0)
+            if (newAccuracy != 0)
             {
-                currentObjectives[1] = playerstats.newAccuracy;
+                currentObjectives[1] = newAccuracy;
             }
             else
             {

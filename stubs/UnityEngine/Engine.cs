@@ -393,7 +393,7 @@ namespace UnityEngine
                 }
                 map[c] = cc;
             }
-            copy.transform.SetParent(parent);
+            copy.transform.SetParent(parent, false);
             foreach (Transform child in source.transform) CopyTree(child.gameObject, copy.transform, map);
             return copy;
         }

@@ -223,11 +223,16 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public void SetParent(Transform newParent)
+        /// <summary>Keeps the world position, as Unity does.</summary>
+        public void SetParent(Transform newParent) { SetParent(newParent, true); }
+
+        public void SetParent(Transform newParent, bool worldPositionStays)
         {
+            Vector3 world = position;
             if (parentValue != null) parentValue.children.Remove(this);
             parentValue = newParent;
             if (newParent != null) newParent.children.Add(this);
+            if (worldPositionStays) position = world;
         }
 
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
