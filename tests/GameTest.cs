@@ -64,6 +64,19 @@ namespace Tests
             get { return GUI.Drawn.Where(d => d.StartsWith("button ")).Select(d => d.Substring(7)).ToArray(); }
         }
 
+        /// <summary>Opens the room at a level, calls the first patient and waits for the bed.</summary>
+        protected PlayerStats FirstPatient(int level, System.Action<PlayerStats> before = null)
+        {
+            Host.Start();
+            Stats.level = level;
+            if (before != null) before(Stats);
+            Host.Load("treatmentRoomNew");
+            Run("wait 2", "press Return", "wait 5");
+            return Stats;
+        }
+
+        protected static CurrentPatient Current { get { return Find<CurrentPatient>("CurrentPatient"); } }
+
         public void Dispose()
         {
             Directory.Delete(saveFolder, true);

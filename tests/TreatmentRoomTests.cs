@@ -8,19 +8,6 @@ namespace Tests
 {
     public class TreatmentRoomTests : GameTest
     {
-        /// <summary>Opens the room at a level, calls the first patient and waits for the bed.</summary>
-        protected PlayerStats FirstPatient(int level, System.Action<PlayerStats> before = null)
-        {
-            Host.Start();
-            Stats.level = level;
-            if (before != null) before(Stats);
-            Host.Load("treatmentRoomNew");
-            Run("wait 2", "press Return", "wait 5");
-            return Stats;
-        }
-
-        protected static CurrentPatient Current { get { return Find<CurrentPatient>("CurrentPatient"); } }
-
         [Fact]
         public void EachLevelMakesItsKindOfPatient()
         {
