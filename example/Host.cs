@@ -115,7 +115,7 @@ namespace Example
             Engine.SendToObject(target, "OnMouseOver");
             Engine.SendToObject(target, "OnMouseDown");
             Button button = target.GetComponent<Button>();
-            if (button) button.onClick.Invoke();
+            if (button && button.interactable) button.onClick.Invoke();
             else Engine.SendToObject(target, "OnClick");
         }
 

@@ -26,6 +26,8 @@ namespace Example
             Engine.RegisterScene("Email alt", EmailAltScene);
             Engine.RegisterScene("treatmentRoomNew", TreatmentRoomScene);
             Engine.RegisterScene("treatmentRoomNew copy", TreatmentRoomScene);
+            Engine.RegisterScene("ending", EndingScene);
+            Engine.RegisterScene("DemoEnd", DemoEndScene);
         }
 
         private static GameObject BuildPlayerStatsPrefab()

@@ -103,5 +103,17 @@ namespace Tests
             Assert.Equal("MailScene", Application.loadedLevelName);
             Assert.Equal(0, stats.dailyPatientsSeen);
         }
+
+        [Fact]
+        public void ReachingTheDemosLastLevelEndsTheDemo()
+        {
+            PlayerStats stats = DayEnded(0, 2, 2);
+            stats.endDemoLevel = 1;
+            stats.PrepareEmailsForNextLevel();
+            Run("wait 8");
+            Assert.StartsWith("Congratulations, you finished the demo.", TextOf("DemoEnd"));
+            Run("press Return");
+            Assert.Equal("Main Menu", Application.loadedLevelName);
+        }
     }
 }

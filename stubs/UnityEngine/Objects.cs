@@ -93,6 +93,18 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             if (c is MonoBehaviour) Serialize(c);
+            if (c is Transform replacement && components.Count > 0)
+            {
+                // a RectTransform takes the place of the Transform, keeping its place in the tree
+                Transform old = transform;
+                replacement.localPosition = old.localPosition;
+                replacement.localScale = old.localScale;
+                replacement.SetParent(old.parent, false);
+                old.SetParent(null, false);
+                foreach (Transform child in old) child.SetParent(replacement, false);
+                components[0] = replacement;
+                return c;
+            }
             components.Add(c);
             if (activeInHierarchy) Engine.Awake(c);
             return c;
