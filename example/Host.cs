@@ -115,8 +115,16 @@ namespace Example
             Engine.SendToObject(target, "OnMouseOver");
             Engine.SendToObject(target, "OnMouseDown");
             Button button = target.GetComponent<Button>();
-            if (button && button.interactable) button.onClick.Invoke();
-            else Engine.SendToObject(target, "OnClick");
+            try
+            {
+                if (button) { if (button.interactable && button.enabled) button.onClick.Invoke(); }
+                else Engine.SendToObject(target, "OnClick");
+            }
+            catch (Exception e)
+            {
+                Exceptions.Add(e);
+                Print("exception: " + e);
+            }
         }
 
         /// <summary>Prints what changed since the last report.</summary>

@@ -27,6 +27,7 @@ namespace Example
             Engine.RegisterScene("treatmentRoomNew", TreatmentRoomScene);
             Engine.RegisterScene("treatmentRoomNew copy", TreatmentRoomScene);
             Engine.RegisterScene("ending", EndingScene);
+            Engine.RegisterScene("DiagnoseScene", DiagnoseScene);
             Engine.RegisterScene("DemoEnd", DemoEndScene);
         }
 

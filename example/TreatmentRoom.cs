@@ -251,7 +251,7 @@ namespace Example
             cancers.tumourScans = new TumourScans[3];
             for (int i = 0; i < 3; i++)
             {
-                grids[i] = Grid("FSC grid " + (i + 1), fsc, new Vector3(1.5f + 2f * i, -3f, 0), states, current);
+                grids[i] = Grid("FSC grid " + (i + 1), fsc, new Vector3(-4f + 2.7f * i, -3f, 0), states, current);
                 TumourScans tumour = Scan<TumourScans>("tumour scan " + (i + 1), fsc, -4f + 1.5f * i, 3.5f);
                 tumour.colourScanner = grids[i];
                 tumour.randomFSCOrder = order;
@@ -271,14 +271,14 @@ namespace Example
             foreach (GameObject scanner in hide.scannerObjects) scanner.SetActive(false);
         }
 
-        /// <summary>A false-colour grid: five rows of five squares, built a row at a time.</summary>
+        /// <summary>A false-colour grid: five rows of eight squares, built a row at a time.</summary>
         private static FalseColourImageScanning Grid(string name, GameObject parent, Vector3 position, RandomStateAssignFSC states, CurrentPatient current)
         {
             GameObject grid = Make(name, parent);
             grid.transform.position = position;
             FalseColourImageGenerator generator = grid.AddComponent<FalseColourImageGenerator>();
             generator.prefab = Square();
-            generator.squaresPerRow = 5;
+            generator.squaresPerRow = 8;
             generator.numberOfRows = 5;
             generator.squareWidthAndHeight = 0.3f;
             generator.columnDelay = 0.05f;

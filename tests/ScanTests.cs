@@ -75,7 +75,7 @@ namespace Tests
             FirstPatient(14);
             FalseColourImageScanning grid = Find<FalseColourImageScanning>("FSC grid 1");
             FalseColourImageGenerator squares = grid.GetComponent<FalseColourImageGenerator>();
-            Assert.Equal(25, squares.allSquares.Count);
+            Assert.Equal(40, squares.allSquares.Count);
             bool Block()
             {
                 HashSet<(int, int)> white = squares.allSquares.Where(s => s.GetComponent<MeshRenderer>().material == grid.white)

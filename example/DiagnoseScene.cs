@@ -1,0 +1,164 @@
+// Builder for the diagnosis guide ("DiagnoseScene"): the list of diseases, the three sections,
+// the graph with the guide's points, the false-colour examples and the chat table.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Example
+{
+    public static partial class Scenes
+    {
+        private static void DiagnoseScene()
+        {
+            MainCamera();
+            AudioController(true);
+            Playlist();
+            Make("back button").AddComponent<GoToEmails>();
+            Mesh("cost key", 200).AddComponent<DiseaseCostKey>();
+            GameObject flash = Make("guide heading");
+            UIText(flash).text = "Diagnosis Guide";
+            flash.AddComponent<Animator>();
+            flash.AddComponent<NewDiagTextFlash>();
+
+            GameObject controllerObject = Make("Disease Controller");
+            NewDiseaseController controller = controllerObject.AddComponent<NewDiseaseController>();
+            NewShowDiseaseInfo info = controllerObject.AddComponent<NewShowDiseaseInfo>();
+
+            // the disease list: seven entries, the first the help entry
+            List<GameObject> entries = Enumerable.Range(0, 7).Select(i => GuideButton("disease " + i)).ToList();
+            for (int i = 0; i < entries.Count; i++)
+            {
+                GameObject entry = entries[i];
+                entry.GetComponent<NewHighlightDiagButton>().otherButtons = entries.Where(e => e != entry).ToArray();
+                GameObject lockIcon = Make(entry.name + " lock", entry);
+                entry.AddComponent<NewShowHideLockButton>().lockButton = lockIcon;
+                if (i == 0) entry.AddComponent<ActivateAnim>();
+                else entry.AddComponent<NewReceiveAlertAnimOption>();
+                NewShowDiseaseOnScreen show = entry.AddComponent<NewShowDiseaseOnScreen>();
+                show.diseaseIndex = i;
+                show.diseases = controller;
+                entry.GetComponent<Button>().onClick.AddListener(show.OnClick);
+                entry.GetComponent<Button>().onClick.AddListener(entry.GetComponent<NewHighlightDiagButton>().OnClick);
+            }
+            entries[0].GetComponentInChildren<Text>().text = "Help";
+            controller.displayObjects = entries;
+
+            // the three sections
+            GameObject textObject = Make("disease text");
+            info.diseaseText = textObject.AddComponent<RectTransform>();
+            Text diseaseText = UIText(textObject);
+            Animator diagram = Make("diagram").AddComponent<Animator>();
+            string[] sections = { "background", "diagnosis", "treatment" };
+            string[] helpLabels = { "How to play", "Console", "Patient Chat" };
+            string[] labels = { "Background", "Diagnosis", "Treatment" };
+            List<GameObject> sectionButtons = new List<GameObject>();
+            NewCaptureDiseaseText[] captures = new NewCaptureDiseaseText[3];
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject button = GuideButton(sections[i] + " button");
+                button.AddComponent<NewInsertNewLine>();
+                NewCaptureDiseaseText capture = button.AddComponent<NewCaptureDiseaseText>();
+                capture.displayText = diseaseText;
+                capture.diseaseDiagram = diagram;
+                capture.buttonText = button.GetComponentInChildren<Text>();
+                capture.consoleHelpLabel = helpLabels[i];
+                capture.diseaseLabel = labels[i];
+                capture.index = i;
+                capture.showDiseaseInfo = info;
+                GameObject sectionLock = Make(sections[i] + " lock text", button);
+                UIText(sectionLock);
+                capture.lockButton = sectionLock.AddComponent<NewShowHideLockButton>();
+                capture.lockButton.lockButton = Make(sections[i] + " lock", sectionLock);
+                button.GetComponent<Button>().onClick.AddListener(capture.ShowDiseaseInfo);
+                button.GetComponent<Button>().onClick.AddListener(button.GetComponent<NewHighlightDiagButton>().OnClick);
+                captures[i] = capture;
+                sectionButtons.Add(button);
+            }
+            foreach (GameObject button in sectionButtons)
+            {
+                button.GetComponent<NewHighlightDiagButton>().otherButtons = sectionButtons.Where(b => b != button).ToArray();
+            }
+            controller.buttons = sectionButtons;
+            info.background = captures[0];
+            info.diagnosis = captures[1];
+            info.treatment = captures[2];
+            info.smallTextBoxPosY = -100f;
+            info.smallTextBoxHeight = 300f;
+            info.largeTextBoxPosY = 0f;
+            info.largeTextBoxHeight = 600f;
+
+            // graph, false-colour examples, chat table, annotations and pictures
+            info.graph = Make("guide graph");
+            info.graphPoints = Make("guide points", info.graph).AddComponent<WMG_Series>();
+            info.graph.SetActive(false);
+            info.fSC = Make("guide false colour");
+            RandomStateAssignFSC states = info.fSC.AddComponent<RandomStateAssignFSC>();
+            FalseColourImageScanning[] grids = Enumerable.Range(0, 2).Select(i => ExampleGrid("example grid " + (i + 1), info.fSC, states)).ToArray();
+            states.FSCsquares = grids;
+            info.FSCExamples = grids.Select(g => g.GetComponent<FSCdiagGuideExample>()).ToArray();
+            info.FSCHIVExamples = grids.Select(g => g.GetComponent<FSCDiagGuideExHIV>()).ToArray();
+            info.fSC.SetActive(false);
+            info.patientChatTable = Mesh("chat table", 60);
+            info.patientChatTable.GetComponent<TextMesh>().text = "inquire: journalist, detective, auditor@listen: counsellor, musician, priest@explain: teacher, engineer, lawyer@empathise: nurse, carer, social worker".Replace("@", "\n");
+            info.patientChatTable.SetActive(false);
+            info.osteoAnnotations = new[] { Make("osteo annotation") };
+            info.diabetesAnnotations = new[] { Make("diabetes annotation") };
+            info.breastAnnotations = new[] { Make("breast annotation") };
+            info.GUCancerAnnotations = new[] { Make("cancer annotation") };
+            info.HIVAnnotations = new[] { Make("hiv annotation") };
+            RuntimeAnimatorController[] Diagrams(string name)
+            {
+                return sections.Select(s => Placeholder<RuntimeAnimatorController>(name + " " + s)).ToArray();
+            }
+            info.GeneralHelpDiagrams = Diagrams("help");
+            info.LifestyleAdviceDiagrams = Diagrams("lifestyle advice");
+            info.DiabetesAdviceDiagrams = Diagrams("diabetes");
+            info.OsteoAdviceDiagrams = Diagrams("osteoporosis");
+            info.GuCancersAdviceDiagrams = Diagrams("cancers");
+            info.BreastAdviceDiagrams = Diagrams("breast cancer");
+            info.HIVAdviceDiagrams = Diagrams("hiv");
+        }
+
+        /// <summary>A guide button: Text, Image, Button, the highlight and its alert flash.</summary>
+        private static GameObject GuideButton(string name)
+        {
+            GameObject button = Make(name);
+            UIText(button);
+            button.AddComponent<Image>();
+            button.AddComponent<Button>();
+            button.AddComponent<AudioSource>();
+            button.AddComponent<Animator>();
+            NewHighlightDiagButton highlight = button.AddComponent<NewHighlightDiagButton>();
+            highlight.selectedImage = Placeholder<Sprite>("selected button");
+            highlight.buttonImage = Placeholder<Sprite>("button");
+            NewControlAlertFlash alert = button.AddComponent<NewControlAlertFlash>();
+            alert.image = Make(name + " alert", button);
+            alert.button = Make(name + " new", button);
+            return button;
+        }
+
+        /// <summary>A guide example grid, built a row at a time, with its cancer and HIV examples.</summary>
+        private static FalseColourImageScanning ExampleGrid(string name, GameObject parent, RandomStateAssignFSC states)
+        {
+            GameObject grid = Make(name, parent);
+            FalseColourImageGenerator generator = grid.AddComponent<FalseColourImageGenerator>();
+            generator.prefab = Square();
+            generator.squaresPerRow = 8;
+            generator.numberOfRows = 5;
+            generator.squareWidthAndHeight = 0.3f;
+            generator.columnDelay = 0.05f;
+            generator.cubeColours = new[] { Placeholder<Material>("blue"), Placeholder<Material>("green"), Placeholder<Material>("red"), Placeholder<Material>("purple") };
+            FalseColourImageScanning scanning = grid.AddComponent<FalseColourImageScanning>();
+            scanning.white = Placeholder<Material>("white");
+            scanning.yellow = Placeholder<Material>("yellow");
+            scanning.totalWhiteSquares = 4;
+            scanning.totalYellowSquares = 4;
+            scanning.randomState = states;
+            scanning.random = states;
+            grid.AddComponent<FSCdiagGuideExample>();
+            grid.AddComponent<FSCDiagGuideExHIV>();
+            return scanning;
+        }
+    }
+}
