@@ -98,7 +98,8 @@ namespace Example
             // patient chat
             GameObject chat = Make("chat");
             chat.AddComponent<Animator>();
-            chat.AddComponent<ChatPanelControl>();
+            ChatPanelControl panel = chat.AddComponent<ChatPanelControl>();
+            Make("chat button").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(panel.OpenAndShutChat);
             GameObject phrase = TypedText("patient phrase", 40, chat);
             GameObject chatName = TypedText("Patient", 40, chat);
             chatName.AddComponent<MeshRenderer>();
@@ -130,7 +131,7 @@ namespace Example
             allow.inTreatmentRoom = true;
             allow.textInput = target;
             GetPlayerInputRegex regex = input.AddComponent<GetPlayerInputRegex>();
-            regex.genericCommands = new List<string> { "discharge", "next", "back", "remove" };
+            regex.genericCommands = new List<string> { "discharge", "next", "back", "remove", "stop chat" };
             regex.bedMovement = bedMovement;
             regex.patientChat = chatManager;
             regex.currentPatient = current;
