@@ -98,8 +98,8 @@ namespace Example
             // patient chat
             GameObject chat = Make("chat");
             chat.AddComponent<Animator>();
-            ChatPanelControl panel = chat.AddComponent<ChatPanelControl>();
-            Make("chat button").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(panel.OpenAndShutChat);
+            ChatPanelControl chatPanel = chat.AddComponent<ChatPanelControl>();
+            Make("chat button").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(chatPanel.OpenAndShutChat);
             GameObject phrase = TypedText("patient phrase", 40, chat);
             GameObject chatName = TypedText("Patient", 40, chat);
             chatName.AddComponent<MeshRenderer>();
