@@ -142,6 +142,18 @@ namespace Example
                 {
                     Show(series, "graph " + g.name + ": " + string.Join(" ", series.pointValues.Select(p => p.ToString())));
                 }
+                foreach (VectorGrid vectorGrid in g.GetComponents<VectorGrid>())
+                {
+                    Show(vectorGrid, "vector grid " + g.name + ": " + vectorGrid.m_GridWidth + "x" + vectorGrid.m_GridHeight);
+                }
+                foreach (WMG_Axis_Graph axes in g.GetComponents<WMG_Axis_Graph>())
+                {
+                    Show(axes, "axes " + g.name + ": ticks and labels " + (axes.hideXTicks || axes.hideYLabels ? "hidden" : "shown"), true);
+                }
+                if (g.GetComponent<GraphLineLerp>() || g.GetComponent<YGraphLineLerp>() || g.GetComponent<ScaleObjectUP>())
+                {
+                    Show(g.transform, "scale " + g.name + ": " + g.transform.localScale, true);
+                }
                 foreach (FalseColourImageGenerator grid in g.GetComponents<FalseColourImageGenerator>())
                 {
                     Show(grid, "grid " + g.name + ": " + string.Join(" ", grid.allSquares.Where(s => s).Select(s => s.GetComponent<MeshRenderer>().material.name)));

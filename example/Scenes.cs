@@ -28,6 +28,7 @@ namespace Example
             Engine.RegisterScene("treatmentRoomNew copy", TreatmentRoomScene);
             Engine.RegisterScene("ending", EndingScene);
             Engine.RegisterScene("DiagnoseScene", DiagnoseScene);
+            Engine.RegisterScene("Diagnosis Guide", InstructionGuideScene);
             Engine.RegisterScene("DemoEnd", DemoEndScene);
         }
 

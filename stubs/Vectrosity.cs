@@ -37,16 +37,12 @@ namespace Vectrosity
     }
 }
 
-/// <summary>The Vectrosity sample grid: its size in cells, rebuilt on InitGrid.</summary>
+/// <summary>The Vectrosity sample grid: its size in cells; InitGrid redraws it (here, counts).</summary>
 public class VectorGrid : MonoBehaviour
 {
     public int m_GridWidth = 1;
     public int m_GridHeight = 1;
-    public int builtWidth, builtHeight;
+    public int drawCount;
 
-    public void InitGrid()
-    {
-        builtWidth = m_GridWidth;
-        builtHeight = m_GridHeight;
-    }
+    public void InitGrid() { drawCount++; }
 }
