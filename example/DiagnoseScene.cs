@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using V = CoreValues.ValueManager;
 
 namespace Example
 {
@@ -91,6 +92,21 @@ namespace Example
             // graph, false-colour examples, chat table, annotations and pictures
             info.graph = Make("guide graph");
             info.graphPoints = Make("guide points", info.graph).AddComponent<WMG_Series>();
+            GameObject examplePoints = Make("example points", info.graph);
+            examplePoints.AddComponent<WMG_Series>();
+            DiagGuideExamplePoints example = examplePoints.AddComponent<DiagGuideExamplePoints>();
+            example.scanExample = true;
+            example.delayBetweenPoints = 0.2f;
+            example.delayBetweenSets = 0.5f;
+            example.Set1 = V.Get_diagGuideOsteoPoints.Take(5).ToList();
+            example.Set2 = V.Get_diagGuideOsteoPoints.Skip(15).Take(5).ToList();
+            Make("graph example", info.graph).AddComponent<Button>().onClick.AddListener(example.Animate);
+            GameObject scanner = Make("example scanner", info.graph);
+            DiagGuideScannerMovement moves = scanner.AddComponent<DiagGuideScannerMovement>();
+            moves.scanGuideMovement = new[] { new Vector3(-1, 0, 0), new Vector3(1, 0, 0) };
+            moves.speed = 2f;
+            moves.delaySecs = 0.5f;
+            moves.startScanGuideMove = true;
             info.graph.SetActive(false);
             info.fSC = Make("guide false colour");
             RandomStateAssignFSC states = info.fSC.AddComponent<RandomStateAssignFSC>();

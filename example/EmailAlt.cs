@@ -104,6 +104,8 @@ namespace Example
             camera.AddComponent<AudioSource>();
             box.sound = Clip("warning");
             box.warning = Mesh("warning", 40);
+            box.warning.transform.position = new Vector3(3, 1, 0);
+            box.warning.AddComponent<MeshFilter>();
             box.warning.AddComponent<DestroyVectorLine>();
             box.warning.AddComponent<ReActivateVectorLines>();
             box.warningBoxText = box.warning.AddComponent<WarningBoxText>();
@@ -111,8 +113,18 @@ namespace Example
             if (emailScreen) box.warning.AddComponent<ClickToRemoveEmailWarningBox>();
             box.warning.SetActive(false);
             box.warningLine = Make("warning line");
+            box.warningLine.transform.position = new Vector3(3, -2, 0);
+            box.warningLine.AddComponent<MeshFilter>();
             box.warningLine.AddComponent<DestroyVectorLine>();
             box.warningLine.AddComponent<ReActivateVectorLines>();
+            PulseLine pulse = box.warning.AddComponent<PulseLine>();
+            pulse.target = box.warningLine;
+            pulse.speed = 300f;
+            pulse.name = "warning pulse";
+            DrawLine draw = box.warningLine.AddComponent<DrawLine>();
+            draw.target = box.warning;
+            draw.speed = 300f;
+            draw.name = "warning line";
             return box;
         }
 
@@ -121,6 +133,7 @@ namespace Example
         {
             GameObject g = Make(name, parent);
             g.AddComponent<TextMesh>();
+            g.AddComponent<MeshRenderer>();
             g.AddComponent<InsertLineBreak>().cutOff = lineLength;
             return g;
         }

@@ -18,6 +18,7 @@ namespace Example
         private readonly Dictionary<object, string> shown = new Dictionary<object, string>();
         private string shownGui = "";
         private GameObject lastClicked;
+        private string lastLog;
 
         /// <summary>The exceptions scripts have thrown, oldest first.</summary>
         public readonly List<Exception> Exceptions = new List<Exception>();
@@ -29,7 +30,8 @@ namespace Example
             Scenes.Register(dev);
             Engine.SceneLoaded += name => { Report(); Print("== scene " + name); };
             Engine.ExceptionThrown += e => { Exceptions.Add(e); Print("exception: " + e); };
-            Debug.Logged += message => Print("log: " + message);
+            // a line logged every frame is shown once
+            Debug.Logged += message => { if (message != lastLog) Print("log: " + message); lastLog = message; };
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }

@@ -32,6 +32,7 @@ namespace Example
             GameObject input = Make("player input");
             input.AddComponent<TextMesh>();
             input.AddComponent<AllowPlayerInput>().intro = true;
+            Make("intro backdrop").AddComponent<moveCamera>();
         }
 
         /// <summary>A TextMesh that types its message (TreatmentRoomText, AutoType, InsertLineBreak).</summary>
@@ -39,6 +40,7 @@ namespace Example
         {
             GameObject g = Make(name, parent);
             g.AddComponent<TextMesh>();
+            g.AddComponent<MeshRenderer>();
             g.AddComponent<TreatmentRoomText>();
             g.AddComponent<AutoType>().letterPause = 0f;
             g.AddComponent<InsertLineBreak>().cutOff = lineLength;

@@ -41,7 +41,6 @@ namespace Example
             {
                 GameObject instruction = Mesh("instruction " + (i + 1), 40);
                 instruction.GetComponent<TextMesh>().text = steps[i, 0];
-                instruction.AddComponent<MeshRenderer>();
                 HighLightText highlight = instruction.AddComponent<HighLightText>();
                 highlight.highlighter = highlighter;
                 highlight.from = Color.white;
@@ -116,6 +115,8 @@ namespace Example
             legend.scanTutorialSet = new[] { robo };
             Make("legend scan").AddComponent<Button>().onClick.AddListener(() => legend.ShowActive(1));
             Make("legend graph").AddComponent<Button>().onClick.AddListener(() => legend.ShowActive(2));
+
+            Make("pointer").AddComponent<roboGUI2Movement>();
 
             // the user guide
             Make("User Guide").AddComponent<UserReference>();

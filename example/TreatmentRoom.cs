@@ -99,10 +99,12 @@ namespace Example
             GameObject chat = Make("chat");
             chat.AddComponent<Animator>();
             ChatPanelControl chatPanel = chat.AddComponent<ChatPanelControl>();
-            Make("chat button").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(chatPanel.OpenAndShutChat);
+            GameObject chatButton = Make("chat button");
+            chatButton.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(chatPanel.OpenAndShutChat);
+            chatButton.AddComponent<AudioSource>();
+            chatButton.AddComponent<PlayAudioOnClick>().sound = Clip("chat");
             GameObject phrase = TypedText("patient phrase", 40, chat);
             GameObject chatName = TypedText("Patient", 40, chat);
-            chatName.AddComponent<MeshRenderer>();
             chatName.AddComponent<AudioSource>();
             PatientChatManager chatManager = chatName.AddComponent<PatientChatManager>();
             chatManager.patientPhrase = phrase.GetComponent<TextMesh>();
@@ -190,6 +192,8 @@ namespace Example
             guide.diagCamera = diagCamera.GetComponent<Camera>();
             guide.mainCamera = camera.GetComponent<Camera>();
 
+            Effects(camera, begin, guideButton, bed, current, record, bounds, panel);
+
             GameObject start = Make("Day start");
             EnableObjectsTimeLoop startLoop = start.AddComponent<EnableObjectsTimeLoop>();
             startLoop.delay = 0.5f;
@@ -197,6 +201,51 @@ namespace Example
         }
 
         private static LaserMovement Laser;
+
+        /// <summary>What animates the room: the scanner's frame, rings and glass, the floor, the labels.</summary>
+        private static void Effects(GameObject camera, GameObject begin, GameObject guideButton, GameObject bed, CurrentPatient current, PatientHistoryController record, GameObject console, GameObject panel)
+        {
+            camera.AddComponent<FixedCameraAspectRatio>();
+            LerpAlpha blink = begin.AddComponent<LerpAlpha>();
+            blink.loop = true;
+            blink.speed = 1f;
+            guideButton.AddComponent<TextMesh>().text = "Guide";
+            ChangeTextColourBriefly guideFlash = guideButton.AddComponent<ChangeTextColourBriefly>();
+            guideFlash.from = Color.white;
+            guideFlash.to = Color.yellow;
+            guideFlash.delay = 0.5f;
+            bed.AddComponent<DestroyChildrenOnClick>().prefab = (GameObject)current.differentPatientsMale[0];
+            AlignTextBoxesDynamic align = record.gameObject.AddComponent<AlignTextBoxesDynamic>();
+            align.anchor = record.patientHistoryObjects[0];
+            align.itemsToChangeInOrder = record.patientHistoryObjects.Skip(1).ToArray();
+            align.padding = 0.1f;
+            console.AddComponent<Bring3DTextToFront>();
+            ChangeSizeBasedOnScreenAspect aspect = panel.AddComponent<ChangeSizeBasedOnScreenAspect>();
+            aspect.aspectCheck = 1.6f;
+            GameObject floor = Make("floor");
+            floor.AddComponent<MeshRenderer>();
+            floor.AddComponent<TextureScroll>().scrollSpeed = 0.1f;
+            floor.AddComponent<UnityToolbag.SortingLayerExposed>();
+            GameObject controls = Mesh("controls help", 40);
+            controls.GetComponent<TextMesh>().text = "Click the patient to scan; Space shows this again";
+            Make("controls").AddComponent<OffMenu>().UI = controls;
+
+            GameObject roboGui = Laser.transform.parent.gameObject;
+            GameObject frame = Make("scanner frame", roboGui);
+            frame.AddComponent<MeshRenderer>();
+            frame.AddComponent<roboGui>();
+            frame.AddComponent<RoboGUIShake>().speed = 1f;
+            GameObject gridLines = Make("scanner grid", roboGui);
+            gridLines.AddComponent<MeshRenderer>();
+            gridLines.AddComponent<grid>();
+            GameObject glass = Make("scanner glass", roboGui);
+            glass.AddComponent<MeshRenderer>();
+            glass.AddComponent<transparency>();
+            GameObject ring = Make("scanner ring", roboGui);
+            ring.AddComponent<Rotation_forward>();
+            Make("scanner dial", roboGui).AddComponent<Rotation_up>();
+            Make("scanner pulse", ring).AddComponent<pulse_rotation>();
+        }
 
         /// <summary>The scanner (roboGui) and the scan boxes over the patient, shown by level.</summary>
         private static void Scanners(CurrentPatient current, BedMovement bed, WMG_Series bones, WMG_Series glucose)
