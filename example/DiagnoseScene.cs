@@ -154,26 +154,12 @@ namespace Example
             return button;
         }
 
-        /// <summary>A guide example grid, built a row at a time, with its cancer and HIV examples.</summary>
+        /// <summary>A guide example grid with its cancer and HIV examples.</summary>
         private static FalseColourImageScanning ExampleGrid(string name, GameObject parent, RandomStateAssignFSC states)
         {
-            GameObject grid = Make(name, parent);
-            FalseColourImageGenerator generator = grid.AddComponent<FalseColourImageGenerator>();
-            generator.prefab = Square();
-            generator.squaresPerRow = 8;
-            generator.numberOfRows = 5;
-            generator.squareWidthAndHeight = 0.3f;
-            generator.columnDelay = 0.05f;
-            generator.cubeColours = new[] { Placeholder<Material>("blue"), Placeholder<Material>("green"), Placeholder<Material>("red"), Placeholder<Material>("purple") };
-            FalseColourImageScanning scanning = grid.AddComponent<FalseColourImageScanning>();
-            scanning.white = Placeholder<Material>("white");
-            scanning.yellow = Placeholder<Material>("yellow");
-            scanning.totalWhiteSquares = 4;
-            scanning.totalYellowSquares = 4;
-            scanning.randomState = states;
-            scanning.random = states;
-            grid.AddComponent<FSCdiagGuideExample>();
-            grid.AddComponent<FSCDiagGuideExHIV>();
+            FalseColourImageScanning scanning = Grid(name, parent, states);
+            scanning.gameObject.AddComponent<FSCdiagGuideExample>();
+            scanning.gameObject.AddComponent<FSCDiagGuideExHIV>();
             return scanning;
         }
     }

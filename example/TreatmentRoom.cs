@@ -301,7 +301,10 @@ namespace Example
             cancers.tumourScans = new TumourScans[3];
             for (int i = 0; i < 3; i++)
             {
-                grids[i] = Grid("FSC grid " + (i + 1), fsc, new Vector3(-4f + 2.7f * i, -3f, 0), states, current);
+                grids[i] = Grid("FSC grid " + (i + 1), fsc, states);
+                grids[i].transform.position = new Vector3(-4f + 2.7f * i, -3f, 0);
+                grids[i].currentPatient = current;
+                grids[i].allowSquareMovement = true;
                 TumourScans tumour = Scan<TumourScans>("tumour scan " + (i + 1), fsc, -4f + 1.5f * i, 3.5f);
                 tumour.colourScanner = grids[i];
                 tumour.randomFSCOrder = order;
@@ -322,10 +325,9 @@ namespace Example
         }
 
         /// <summary>A false-colour grid: five rows of eight squares, built a row at a time.</summary>
-        private static FalseColourImageScanning Grid(string name, GameObject parent, Vector3 position, RandomStateAssignFSC states, CurrentPatient current)
+        private static FalseColourImageScanning Grid(string name, GameObject parent, RandomStateAssignFSC states)
         {
             GameObject grid = Make(name, parent);
-            grid.transform.position = position;
             FalseColourImageGenerator generator = grid.AddComponent<FalseColourImageGenerator>();
             generator.prefab = Square();
             generator.squaresPerRow = 8;
@@ -340,8 +342,6 @@ namespace Example
             scanning.totalYellowSquares = 4;
             scanning.randomState = states;
             scanning.random = states;
-            scanning.currentPatient = current;
-            scanning.allowSquareMovement = true;
             return scanning;
         }
 

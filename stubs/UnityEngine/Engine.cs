@@ -31,6 +31,7 @@ namespace UnityEngine
         /// <summary>Clears everything, as a fresh start of the player.</summary>
         public static void Reset()
         {
+            foreach (GameObject g in objects.ToList()) DestroyNow(g);
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear(); invokes.Clear(); touching.Clear();
             pendingLevel = null; QuitRequested = false; deferredAwake = null;
             SceneLoaded = null; ExceptionThrown = null; Debug.ClearListeners();
