@@ -23,5 +23,4 @@ public class WMG_Axis_Graph : MonoBehaviour
 
 public class WMG_Grid : MonoBehaviour
 {
-    public int gridNumNodesX, gridNumNodesY;
 }

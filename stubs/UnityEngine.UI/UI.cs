@@ -17,7 +17,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public RectTransform rectTransform { get { return GetComponent<RectTransform>(); } }
     }
 
     public class Text : Graphic
@@ -29,7 +28,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 
     public class Button : Behaviour

@@ -30,18 +30,12 @@ namespace UnityEngine
         public Texture mainTexture;
         public Vector2 mainTextureOffset;
         public Material() { }
-        public Material(Material source) { color = source.color; name = source.name; }
-        public void SetTextureOffset(string propertyName, Vector2 offset) { mainTextureOffset = offset; }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public Material material = new Material();
-        public Material sharedMaterial { get { return material; } set { material = value; } }
-        public string sortingLayerName = "Default";
-        public int sortingLayerID;
-        public int sortingOrder;
 
         /// <summary>A unit box at the object's position, scaled as the object is.</summary>
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
@@ -107,8 +101,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool mute;
-        public bool loop;
-        public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
         /// <summary>What this source has played, in order.</summary>
         public readonly List<string> played = new List<string>();
@@ -131,20 +123,15 @@ namespace UnityEngine
     {
         public RuntimeAnimatorController runtimeAnimatorController;
         public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
         public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-        public void SetTrigger(string name) { parameters[name] = true; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public void Play(string stateName) { parameters["state"] = stateName; }
     }
 
     public class Animation : Behaviour
     {
         public string playing;
         public void Play() { playing = ""; }
-        public void Play(string clipName) { playing = clipName; }
     }
 
     public class GUITexture : Behaviour

@@ -49,9 +49,7 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyDown(string name) { return down.Contains(ByName(name)); }
         public static bool GetKey(KeyCode key) { return down.Contains(key); }
-        public static bool GetKey(string name) { return down.Contains(ByName(name)); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-        public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
 
         private static KeyCode ByName(string name)
         {
@@ -129,7 +127,6 @@ namespace UnityEngine
         {
             if (Logged != null) Logged(message == null ? "Null" : message.ToString());
         }
-        public static void LogError(object message) { Log(message); }
         internal static void ClearListeners() { Logged = null; }
     }
 

@@ -26,7 +26,6 @@ namespace UnityEngine
         public static bool QuitRequested;
 
         public static void RegisterScene(string sceneName, Action builder) { builders[sceneName] = builder; }
-        public static bool HasScene(string sceneName) { return builders.ContainsKey(sceneName); }
 
         /// <summary>Clears everything, as a fresh start of the player.</summary>
         public static void Reset()
@@ -244,11 +243,11 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine co in coroutines)
             {
-                if (co.owner == owner && (routine == null || co.stack.Contains(routine))) co.done = true;
+                if (co.owner == owner) co.done = true;
             }
         }
 
@@ -302,7 +301,6 @@ namespace UnityEngine
             invokes.Add(Tuple.Create(mb, method, Time.time + delay));
         }
 
-        internal static void CancelInvoke(MonoBehaviour mb) { invokes.RemoveAll(i => i.Item1 == mb); }
 
         private static void RunInvokes()
         {

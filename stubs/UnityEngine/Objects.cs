@@ -153,7 +153,6 @@ namespace UnityEngine
             return Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
-        public bool CompareTag(string value) { return tag == value; }
     }
 
     public class Component : Object
@@ -213,11 +212,8 @@ namespace UnityEngine
         {
             return StartCoroutine((IEnumerator)Engine.FindMessage(GetType(), methodName).Invoke(this, null));
         }
-        public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
+        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
-        public void CancelInvoke() { Engine.CancelInvoke(this); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -248,8 +244,6 @@ namespace UnityEngine
         }
 
         public Transform root { get { return parentValue == null ? this : parentValue.root; } }
-        public int childCount { get { return children.Count(c => !c.destroyed); } }
-        public Transform GetChild(int index) { return children.Where(c => !c.destroyed).ElementAt(index); }
         public Transform Find(string childName) { return children.FirstOrDefault(c => !c.destroyed && c.name == childName); }
         public IEnumerator GetEnumerator() { return children.Where(c => !c.destroyed).ToList().GetEnumerator(); }
 
@@ -266,13 +260,10 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); } }
 
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
         public void Rotate(Vector3 axis, float angle) { Rotate(axis.normalized * angle); }
-        public void Translate(Vector3 translation) { localPosition += translation; }
     }
 
     public sealed class Coroutine
