@@ -152,6 +152,10 @@ namespace Example
                 {
                     Show(axes, "axes " + g.name + ": ticks and labels " + (axes.hideXTicks || axes.hideYLabels ? "hidden" : "shown"), true);
                 }
+                if (g.GetComponent<BedMovement>() || g.GetComponent<LaserMovement>())
+                {
+                    Show(g, "position " + g.name + ": " + g.transform.position, true);
+                }
                 if (g.GetComponent<GraphLineLerp>() || g.GetComponent<YGraphLineLerp>() || g.GetComponent<ScaleObjectUP>())
                 {
                     Show(g.transform, "scale " + g.name + ": " + g.transform.localScale, true);
