@@ -29,7 +29,7 @@ namespace Example
             Engine.Reset();
             Scenes.Register(dev);
             Engine.SceneLoaded += name => { Report(); Print("== scene " + name); };
-            Engine.ExceptionThrown += e => { Exceptions.Add(e); Print("exception: " + e); };
+            Engine.ExceptionThrown += Thrown;
             // a line logged every frame is shown once
             Debug.Logged += message => { if (message != lastLog) Print("log: " + message); lastLog = message; };
         }
@@ -124,9 +124,14 @@ namespace Example
             }
             catch (Exception e)
             {
-                Exceptions.Add(e);
-                Print("exception: " + e);
+                Thrown(e);
             }
+        }
+
+        private void Thrown(Exception e)
+        {
+            Exceptions.Add(e);
+            Print("exception: " + e);
         }
 
         /// <summary>Prints what changed since the last report.</summary>

@@ -9,11 +9,9 @@ public class WMG_Series : MonoBehaviour
     public Color pointColor = Color.white;
     public Color shownPointColor = Color.white;
 
-    /// <summary>The points drawn, as of the last refresh.</summary>
-    public List<Vector2> shownPoints = new List<Vector2>();
-
     public void UpdatePointColor() { shownPointColor = pointColor; }
-    public void CreateOrDeleteSpritesBasedOnPointValues() { shownPoints = new List<Vector2>(pointValues); }
+    /// <summary>Would redraw the points; the host shows pointValues itself.</summary>
+    public void CreateOrDeleteSpritesBasedOnPointValues() { }
 }
 
 public class WMG_Axis_Graph : MonoBehaviour

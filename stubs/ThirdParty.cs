@@ -13,12 +13,8 @@ public class MasterAudio : MonoBehaviour
 public class PlaylistController : MonoBehaviour
 {
     public float playlistVolume = 1f;
-    /// <summary>The volume its playlist's sources play at.</summary>
-    public float appliedVolume = 1f;
-
     public void UpdateMasterVolume()
     {
-        appliedVolume = playlistVolume;
         foreach (AudioSource source in GetComponents<AudioSource>()) source.volume = playlistVolume;
     }
 }

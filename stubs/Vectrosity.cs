@@ -15,8 +15,6 @@ namespace Vectrosity
         public Color color;
         public float lineWidth;
         public bool active = true;
-        /// <summary>How many times the line was drawn.</summary>
-        public int drawCount;
 
         public VectorLine(string name, Vector2[] points, Color color, Material material, float width, LineType lineType, Joins joins)
         {
@@ -27,7 +25,7 @@ namespace Vectrosity
         }
 
         public void Resize(Vector2[] newPoints) { points2 = newPoints; }
-        public void Draw() { drawCount++; }
+        public void Draw() { }
 
         public static void Destroy(ref VectorLine line)
         {
@@ -37,12 +35,10 @@ namespace Vectrosity
     }
 }
 
-/// <summary>The Vectrosity sample grid: its size in cells; InitGrid redraws it (here, counts).</summary>
+/// <summary>The Vectrosity sample grid: its size in cells; InitGrid would redraw it.</summary>
 public class VectorGrid : MonoBehaviour
 {
     public int m_GridWidth = 1;
     public int m_GridHeight = 1;
-    public int drawCount;
-
-    public void InitGrid() { drawCount++; }
+    public void InitGrid() { }
 }

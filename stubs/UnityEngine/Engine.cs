@@ -329,13 +329,13 @@ namespace UnityEngine
             foreach (Tuple<Collider2D, Collider2D> pair in now)
             {
                 string message = touching.Contains(pair) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-                Safe(() => SendToObject(pair.Item1.gameObject, message, pair.Item2));
-                Safe(() => SendToObject(pair.Item2.gameObject, message, pair.Item1));
+                SendToObject(pair.Item1.gameObject, message, pair.Item2);
+                SendToObject(pair.Item2.gameObject, message, pair.Item1);
             }
             foreach (Tuple<Collider2D, Collider2D> pair in touching.Where(p => !now.Contains(p)).ToList())
             {
-                if (pair.Item1) Safe(() => SendToObject(pair.Item1.gameObject, "OnTriggerExit2D", pair.Item2));
-                if (pair.Item2) Safe(() => SendToObject(pair.Item2.gameObject, "OnTriggerExit2D", pair.Item1));
+                if (pair.Item1) SendToObject(pair.Item1.gameObject, "OnTriggerExit2D", pair.Item2);
+                if (pair.Item2) SendToObject(pair.Item2.gameObject, "OnTriggerExit2D", pair.Item1);
             }
             touching.Clear();
             touching.UnionWith(now);
