@@ -100,7 +100,7 @@ namespace Example
             WarningBox box = camera.AddComponent<WarningBox>();
             box.emailScreen = emailScreen;
             box.delayBefore = 3.5f;
-            box.delayAfter = 0.5f;
+            box.delayAfter = emailScreen ? 0.5f : 5f; // the room's box shows, is read, then hides
             camera.AddComponent<AudioSource>();
             box.sound = Clip("warning");
             box.warning = Mesh("warning", 40);

@@ -156,6 +156,7 @@ public class PatientChatManager : MonoBehaviour
 		StartCoroutine(displayPhrase(goodbye, 0, 0.1f));
 
 		counterForChatPhrases = 0;
+		chatPausedAsPatientResponding = false;
 	}
 
 	public void DisplayName()

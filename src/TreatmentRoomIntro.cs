@@ -30,10 +30,6 @@ public class TreatmentRoomIntro : MonoBehaviour
 		{
 			introText.SetActive(false);
 			bed.GetComponent<BedMovement>().Movement();
-			// Movement() brings in a patient, so the counts are reduced here to offset that first
-			// bed.
-			playerStats.GetComponent<PlayerStats>().dailyPatientsSeen -= 1;
-			playerStats.GetComponent<PlayerStats>().totalPatientsSeen -= 1;
 			roboGUI.SetActive(true);
 		}
 	}

@@ -8,7 +8,7 @@ namespace Tests
     public class ChatTests : GameTest
     {
         [Fact]
-        public void RightWordsWinWrongOnesAreCorrectedAndTalkingBlocks()
+        public void RightWordsWinWrongOnesAreCorrectedAndTalkingBlocksForEachPatient()
         {
             FirstPatient(11);
             List<string> words = Current.currentPatient.patientChatWords.ToList();
@@ -29,6 +29,12 @@ namespace Tests
             Assert.StartsWith("Basic Console Commands:", TextOf("console commands"));
             Run("type discharge", "wait 2");
             Assert.Contains(TextOf("patient phrase"), new[] { "Goodbye doctor.", "Thanks for your help.", "See you." });
+
+            // the next patient can be chatted to as well
+            Run("wait 10");
+            words = Current.currentPatient.patientChatWords.ToList();
+            Run("type start chat", "wait 5", "type " + words[0], "wait 7", "type " + words[1], "wait 7", "type " + words[2], "wait 2");
+            Assert.Equal("Thank you doctor, I feel much better talking to you.", TextOf("patient phrase"));
         }
     }
 }

@@ -27,9 +27,9 @@ namespace Tests
         }
 
         [Fact]
-        public void ARightDiagnosisScoresAndAMissedConditionComplains()
+        public void ARightDiagnosisScoresAndAMissedConditionComplainsInAWarningThatHides()
         {
-            PlayerStats stats = FirstPatient(1);
+            PlayerStats stats = FirstPatient(1, s => s.patientsToAdd = 1);
             Conditions.Clear();
             Run("type discharge");
             Assert.Equal(1, stats.correctDiagnoses);
@@ -43,6 +43,8 @@ namespace Tests
             Assert.StartsWith("Warning:Incorrect diagnosis.", TextOf("warning"));
             Assert.Contains("lifestyle advice", TextOf("warning"));
             Assert.Equal(name, stats.failedPatients.Single()[0]);
+            Run("wait 4");
+            Assert.False(GameObject.Find("warning"));
         }
 
         [Fact]

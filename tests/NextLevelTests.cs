@@ -95,7 +95,9 @@ namespace Tests
         public void ADayToTheTargetPassesAndSpaceOpensTheNextInbox()
         {
             PlayerStats stats = FirstPatient(0);
-            Run("type discharge", "wait 11", "type discharge", "wait 11", "type discharge", "wait 8");
+            Run("type discharge", "wait 11", "type discharge", "wait 8");
+            Assert.Equal("Accuracy: 100%", TextOf("summary accuracy"));
+            Assert.Equal("Patients Seen: 2 (Target: 2)", TextOf("summary patients"));
             Assert.Equal("Status: Pass", TextOf("summary status"));
             Assert.Equal(Color.green, Find<TextMesh>("summary status").color);
             Assert.Equal(1, stats.level);
