@@ -23,11 +23,11 @@ namespace Example
         /// <summary>The exceptions scripts have thrown, oldest first.</summary>
         public readonly List<Exception> Exceptions = new List<Exception>();
 
-        public Host(bool dev, TextWriter output)
+        public Host(bool dev, TextWriter output, int demoLevel = -1)
         {
             this.output = output ?? TextWriter.Null;
             Engine.Reset();
-            Scenes.Register(dev);
+            Scenes.Register(dev, demoLevel);
             Engine.SceneLoaded += name => { Report(); Print("== scene " + name); };
             Engine.ExceptionThrown += Thrown;
             // a line logged every frame is shown once
@@ -140,7 +140,7 @@ namespace Example
             foreach (GameObject g in Scene())
             {
                 foreach (TextMesh mesh in g.GetComponents<TextMesh>()) Show(mesh, g.name + ": " + mesh.text);
-                foreach (Text text in g.GetComponents<Text>()) Show(text, g.name + ": " + text.text);
+                foreach (Text text in g.GetComponents<Text>().Where(t => t.enabled)) Show(text, g.name + ": " + text.text);
                 foreach (AudioSource source in g.GetComponents<AudioSource>())
                 {
                     Show(source, "audio " + g.name + ": volume " + source.volume.ToString("0.00") + (source.mute ? ", muted" : ""), true);

@@ -15,10 +15,10 @@ namespace Example
         public static GameObject PlayerStatsPrefab { get; private set; }
         private static bool devMenu;
 
-        public static void Register(bool dev)
+        public static void Register(bool dev, int demoLevel)
         {
             devMenu = dev;
-            PlayerStatsPrefab = BuildPlayerStatsPrefab();
+            PlayerStatsPrefab = BuildPlayerStatsPrefab(demoLevel);
             squarePrefab = null;
             Engine.RegisterScene("Main Menu", MainMenuScene);
             Engine.RegisterScene("intro", IntroScene);
@@ -32,14 +32,14 @@ namespace Example
             Engine.RegisterScene("DemoEnd", DemoEndScene);
         }
 
-        private static GameObject BuildPlayerStatsPrefab()
+        private static GameObject BuildPlayerStatsPrefab(int demoLevel)
         {
             Engine.BuildingPrefab = true;
             try
             {
                 GameObject stats = new GameObject("Player Stats");
-                // No demo end in the full game.
-                stats.AddComponent<PlayerStats>().endDemoLevel = -1;
+                // The demo ends at demoLevel; the full game (-1) has no demo end.
+                stats.AddComponent<PlayerStats>().endDemoLevel = demoLevel;
                 stats.AddComponent<TextController>().specialConsolePages = new List<TextAsset> {
                     TextFile("special console 7"), TextFile("special console 13"), TextFile("special console 19") };
                 stats.AddComponent<UserInput>();

@@ -17,6 +17,8 @@ public class MainMenu : Menu
     //When true, the player is on the ending screen
     private bool endingScreen = false;
     public bool build = true;
+    // The buttons the menu had before the ending screen, given back by Back.
+    private string[] menuButtons;
 
     private ConfirmDialog confirmDialog = new ConfirmDialog();
 
@@ -45,6 +47,7 @@ public class MainMenu : Menu
 
     private void SetEndingScreenButtons()
     {
+        menuButtons = buttons;
         buttons = new[] {
                 "Back" };
     }
@@ -267,12 +270,13 @@ public class MainMenu : Menu
     }
 
     /// <summary>
-    /// Hides the ending canvas and rebuilds the normal buttons from the saved games.
+    /// Hides the ending canvas, gives back the menu's buttons and rebuilds them from the saved games.
     /// </summary>
     private void RemoveLoadingScreen()
     {
         endingScreen = false;
         canvas.SetActive(false);
+        buttons = menuButtons;
         SetButtons();
     }
 

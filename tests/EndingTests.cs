@@ -33,6 +33,7 @@ namespace Tests
             Run("button Endings");
             Assert.Equal("Locked", TextOf("ending 3 title"));
             Run("button Back");
+            Assert.Equal(new[] { "Load Game", "Level Select", "Endings", "Quit" }, Buttons);
 
             Assert.StartsWith("Teo's research", EndingFor(s => s.sideWithTeo = true));
             Host.Load("Main Menu");

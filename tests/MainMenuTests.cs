@@ -61,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PauseStopsTimeAndOptionsSaveAndApplyTheVolumes()
+        public void PauseStopsTimeEachTimeAndOptionsSaveAndApplyTheVolumes()
         {
             StartAt("MailScene", 0);
             Assert.True(Find<AudioSource>("PlaylistController").mute);
@@ -76,8 +76,13 @@ namespace Tests
             Run("button Resume");
             Assert.Equal(1, Time.timeScale);
             Assert.Empty(Buttons);
+            Run("press Escape");
+            Assert.Equal(new[] { "Resume", "Options", "Exit Game" }, Buttons);
 
-            Host.Load("MailScene");
+            // the volumes outlive the program
+            Host next = new Host(false, Output);
+            next.Start();
+            next.Load("MailScene");
             Assert.Equal(0.3f, Find<AudioSource>("Audio Controller").volume);
         }
     }

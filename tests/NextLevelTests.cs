@@ -45,6 +45,25 @@ namespace Tests
         }
 
         [Fact]
+        public void AResumedGameTakesAFailedDayForARepeat()
+        {
+            PlayerStats stats = DayEnded(3, 3, 3);
+            stats.PrepareEmailsForNextLevel();
+            CoreValues.SaveManager.SaveGame(stats);
+
+            Example.Host next = new Example.Host(false, Output);
+            next.Start();
+            next.Run("button Resume");
+            stats = Stats;
+            Assert.Equal(4, stats.level);
+            stats.currentObjectives = new List<int> { 3 };
+            stats.dailyPatientsSeen = 1;
+            stats.activeEmails.Clear();
+            stats.PrepareEmailsForNextLevel();
+            Assert.Contains(stats.activeEmails.Single().subject, new[] { "Targets missed", "Try again" });
+        }
+
+        [Fact]
         public void TheAccuracyObjectiveMustBeReachedOrExactlyMet()
         {
             PlayerStats stats = DayEnded(2, 3, 3, 60);
@@ -107,13 +126,23 @@ namespace Tests
         }
 
         [Fact]
-        public void ReachingTheDemosLastLevelEndsTheDemo()
+        public void TheDemoFlagEndsTheDemoAtItsLevel()
         {
-            PlayerStats stats = DayEnded(0, 2, 2);
-            stats.endDemoLevel = 1;
-            stats.PrepareEmailsForNextLevel();
-            Run("wait 8");
-            Assert.StartsWith("Congratulations, you finished the demo.", TextOf("DemoEnd"));
+            string lines = System.IO.Path.Combine(Application.persistentDataPath, "lines.txt");
+            System.IO.File.WriteAllLines(lines, new[] { "button New Game", "wait 3", "type Ann", "wait 5", "type save", "wait 20",
+                "click treatment room", "wait 5", "press Return", "wait 6", "type discharge", "wait 11", "type discharge", "wait 11" });
+            System.IO.StringWriter shown = new System.IO.StringWriter();
+            System.IO.TextWriter console = System.Console.Out;
+            System.Console.SetOut(shown);
+            try
+            {
+                Example.Program.Main(new[] { "--demo", "1", lines });
+            }
+            finally
+            {
+                System.Console.SetOut(console);
+            }
+            Assert.Contains("DemoEnd: Congratulations, you finished the demo.", shown.ToString());
             Run("press Return");
             Assert.Equal("Main Menu", Application.loadedLevelName);
         }

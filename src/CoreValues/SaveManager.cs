@@ -17,14 +17,14 @@ namespace CoreValues
         const string saveExtension = ".sors";
         const string unlocksFile = "unlocked endings.json";
 
-        // The PlayerStats fields a save holds: name, level, choices, stats, upgrades, inbox and
-        // cheat words.
+        // The PlayerStats fields a save holds: name, level, choices, stats, upgrades, inbox, cheat
+        // words and the level whose mail was last added.
         static readonly string[] savedFields = {
             "playerName", "level", "initialChoiceWasSave", "sideWithHacker", "sideWithKing", "sideWithTeo",
             "totalPatientsSeen", "totalAccuracy", "bedMovementSpeed", "scannerSpeed", "scannerNoise", "scanRate",
             "activeEmails", "answeredEmailBodies", "choiceEmailsToAdd", "failedPatients",
             "specialObjectivesCounter", "specialObjectivesLevelChosen", "oneUseCheatWords", "unlockedCheatWords",
-            "patientsToAdd", "newAccuracy", "accuracyModifier" };
+            "patientsToAdd", "newAccuracy", "accuracyModifier", "previousLevel" };
 
         /// <summary>
         /// The saved games' names, the most recent first.
@@ -113,7 +113,7 @@ namespace CoreValues
 
         static FieldInfo Field(string name)
         {
-            return typeof(PlayerStats).GetField(name);
+            return typeof(PlayerStats).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
     }
 }

@@ -3,6 +3,7 @@
 // GUI records what is drawn and answers the button or slider the host chose.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -104,13 +105,30 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Kept in a file under persistentDataPath, so the values outlive the program as in Unity.</summary>
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        private static readonly Dictionary<string, float> values = new Dictionary<string, float>();
+        private static string FilePath { get { return Path.Combine(Application.persistentDataPath, "player prefs.txt"); } }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static float GetFloat(string key) { object v; return values.TryGetValue(key, out v) ? (float)v : 0f; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void DeleteAll() { values.Clear(); }
+        public static float GetFloat(string key) { float v; return values.TryGetValue(key, out v) ? v : 0f; }
+        public static void SetFloat(string key, float value)
+        {
+            values[key] = value;
+            File.WriteAllLines(FilePath, values.Select(p => p.Key + "=" + p.Value.ToString(CultureInfo.InvariantCulture)));
+        }
+
+        /// <summary>Host hook: at a start, reads back the values the file keeps.</summary>
+        internal static void Load()
+        {
+            values.Clear();
+            if (!File.Exists(FilePath)) return;
+            foreach (string line in File.ReadAllLines(FilePath))
+            {
+                int split = line.LastIndexOf('=');
+                values[line.Substring(0, split)] = float.Parse(line.Substring(split + 1), CultureInfo.InvariantCulture);
+            }
+        }
     }
 
     public static class Screen

@@ -34,7 +34,7 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); destroyQueue.Clear(); invokes.Clear(); touching.Clear();
             pendingLevel = null; QuitRequested = false; deferredAwake = null;
             SceneLoaded = null; ExceptionThrown = null; Debug.ClearListeners();
-            Time.Reset(); Input.Clear(); GUI.Reset(); PlayerPrefs.DeleteAll();
+            Time.Reset(); Input.Clear(); GUI.Reset(); PlayerPrefs.Load();
             Application.loadedLevelName = "";
             Screen.showCursor = true;
         }
@@ -173,7 +173,8 @@ namespace UnityEngine
                     Safe(() => Send(mb, "Start"));
                 }
             }
-            foreach (MonoBehaviour mb in LiveBehaviours())
+            // the pass updates those enabled when it began; one enabled during it waits a frame
+            foreach (MonoBehaviour mb in LiveBehaviours().Where(mb => mb.isActiveAndEnabled).ToList())
             {
                 if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Safe(() => Send(mb, "Update"));
             }
