@@ -1,5 +1,6 @@
 // Builder for the diagnosis guide ("DiagnoseScene"): the list of diseases, the three sections,
-// the graph with the guide's points, the false-colour examples and the chat table.
+// the graph with the guide's points, the false-colour examples and the chat table. The treatment
+// room builds the same guide under its DiagGuide object.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -16,18 +17,24 @@ namespace Example
             AudioController(true);
             Playlist();
             Make("back button").AddComponent<GoToEmails>();
-            Mesh("cost key", 200).AddComponent<DiseaseCostKey>();
-            GameObject flash = Make("guide heading");
+            DiagnosisGuide(null);
+        }
+
+        /// <summary>The guide itself, under parent (none in DiagnoseScene, DiagGuide in the room).</summary>
+        private static void DiagnosisGuide(GameObject parent)
+        {
+            Mesh("cost key", 200, parent).AddComponent<DiseaseCostKey>();
+            GameObject flash = Make("guide heading", parent);
             UIText(flash).text = "Diagnosis Guide";
             flash.AddComponent<Animator>();
             flash.AddComponent<NewDiagTextFlash>();
 
-            GameObject controllerObject = Make("Disease Controller");
+            GameObject controllerObject = Make("Disease Controller", parent);
             NewDiseaseController controller = controllerObject.AddComponent<NewDiseaseController>();
             NewShowDiseaseInfo info = controllerObject.AddComponent<NewShowDiseaseInfo>();
 
             // the disease list: seven entries, the first the help entry
-            List<GameObject> entries = Enumerable.Range(0, 7).Select(i => GuideButton("disease " + i)).ToList();
+            List<GameObject> entries = Enumerable.Range(0, 7).Select(i => GuideButton("disease " + i, parent)).ToList();
             for (int i = 0; i < entries.Count; i++)
             {
                 GameObject entry = entries[i];
@@ -46,10 +53,10 @@ namespace Example
             controller.displayObjects = entries;
 
             // the three sections
-            GameObject textObject = Make("disease text");
+            GameObject textObject = Make("disease text", parent);
             info.diseaseText = textObject.AddComponent<RectTransform>();
             Text diseaseText = UIText(textObject);
-            Animator diagram = Make("diagram").AddComponent<Animator>();
+            Animator diagram = Make("diagram", parent).AddComponent<Animator>();
             string[] sections = { "background", "diagnosis", "treatment" };
             string[] helpLabels = { "How to play", "Console", "Patient Chat" };
             string[] labels = { "Background", "Diagnosis", "Treatment" };
@@ -57,7 +64,7 @@ namespace Example
             NewCaptureDiseaseText[] captures = new NewCaptureDiseaseText[3];
             for (int i = 0; i < 3; i++)
             {
-                GameObject button = GuideButton(sections[i] + " button");
+                GameObject button = GuideButton(sections[i] + " button", parent);
                 button.AddComponent<NewInsertNewLine>();
                 NewCaptureDiseaseText capture = button.AddComponent<NewCaptureDiseaseText>();
                 capture.displayText = diseaseText;
@@ -90,7 +97,7 @@ namespace Example
             info.largeTextBoxHeight = 600f;
 
             // graph, false-colour examples, chat table, annotations and pictures
-            info.graph = Make("guide graph");
+            info.graph = Make("guide graph", parent);
             info.graphPoints = Make("guide points", info.graph).AddComponent<WMG_Series>();
             GameObject examplePoints = Make("example points", info.graph);
             examplePoints.AddComponent<WMG_Series>();
@@ -108,21 +115,21 @@ namespace Example
             moves.delaySecs = 0.5f;
             moves.startScanGuideMove = true;
             info.graph.SetActive(false);
-            info.fSC = Make("guide false colour");
+            info.fSC = Make("guide false colour", parent);
             RandomStateAssignFSC states = info.fSC.AddComponent<RandomStateAssignFSC>();
             FalseColourImageScanning[] grids = Enumerable.Range(0, 2).Select(i => ExampleGrid("example grid " + (i + 1), info.fSC, states)).ToArray();
             states.FSCsquares = grids;
             info.FSCExamples = grids.Select(g => g.GetComponent<FSCdiagGuideExample>()).ToArray();
             info.FSCHIVExamples = grids.Select(g => g.GetComponent<FSCDiagGuideExHIV>()).ToArray();
             info.fSC.SetActive(false);
-            info.patientChatTable = Mesh("chat table", 60);
+            info.patientChatTable = Mesh("chat table", 60, parent);
             info.patientChatTable.GetComponent<TextMesh>().text = "inquire: journalist, detective, auditor@listen: counsellor, musician, priest@explain: teacher, engineer, lawyer@empathise: nurse, carer, social worker".Replace("@", "\n");
             info.patientChatTable.SetActive(false);
-            info.osteoAnnotations = new[] { Make("osteo annotation") };
-            info.diabetesAnnotations = new[] { Make("diabetes annotation") };
-            info.breastAnnotations = new[] { Make("breast annotation") };
-            info.GUCancerAnnotations = new[] { Make("cancer annotation") };
-            info.HIVAnnotations = new[] { Make("hiv annotation") };
+            info.osteoAnnotations = new[] { Make("osteo annotation", parent) };
+            info.diabetesAnnotations = new[] { Make("diabetes annotation", parent) };
+            info.breastAnnotations = new[] { Make("breast annotation", parent) };
+            info.GUCancerAnnotations = new[] { Make("cancer annotation", parent) };
+            info.HIVAnnotations = new[] { Make("hiv annotation", parent) };
             RuntimeAnimatorController[] Diagrams(string name)
             {
                 return sections.Select(s => Placeholder<RuntimeAnimatorController>(name + " " + s)).ToArray();
@@ -137,9 +144,9 @@ namespace Example
         }
 
         /// <summary>A guide button: Text, Image, Button, the highlight and its alert flash.</summary>
-        private static GameObject GuideButton(string name)
+        private static GameObject GuideButton(string name, GameObject parent)
         {
-            GameObject button = Make(name);
+            GameObject button = Make(name, parent);
             UIText(button);
             button.AddComponent<Image>();
             button.AddComponent<Button>();

@@ -180,9 +180,9 @@ namespace Example
             summary.SetActive(false);
             dayController.summary = summary;
 
-            // the guide over the room
-            GameObject overlay = Mesh("guide over the room", 40);
-            overlay.GetComponent<TextMesh>().text = "Diagnosis guide";
+            // the guide over the room, hidden until the guide button opens it
+            GameObject overlay = Make("guide over the room");
+            DiagnosisGuide(overlay);
             overlay.SetActive(false);
             GameObject guideButton = Make("guide button");
             NewShowDiagGuideInTreatmentRoom guide = guideButton.AddComponent<NewShowDiagGuideInTreatmentRoom>();

@@ -35,7 +35,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheGuideOverTheRoomLocksTheScannerAndShutsTheChat()
+        public void TheGuideOverTheRoomShowsItsEntriesLocksTheScannerAndShutsTheChat()
         {
             FirstPatient(11);
             ChatPanelControl chat = Find<ChatPanelControl>("chat");
@@ -46,6 +46,9 @@ namespace Tests
             Assert.True(GameObject.Find("guide over the room"));
             Assert.False(chat.openChat);
             Assert.True(laser.locked);
+            Assert.Equal("Locked", TextOf("disease 6"));
+            Run("click disease 2");
+            Assert.Equal(CoreValues.ValueManager.Get_diagGuideDiabetesPoints, Find<WMG_Series>("guide points").pointValues);
             Run("click guide button");
             Assert.False(GameObject.Find("guide over the room"));
             Assert.False(laser.locked);
