@@ -6,7 +6,6 @@ using UnityEngine;
 public class TreatmentRoomIntro : MonoBehaviour
 {
 	GameObject roboGUI;
-	GameObject playerStats;
 	
 	GameObject introText;
 	
@@ -18,7 +17,6 @@ public class TreatmentRoomIntro : MonoBehaviour
 		roboGUI.SetActive(false);
 		introText = gameObject;
 		bed = GameObject.Find("bed");
-		playerStats = GameObject.Find("Player Stats");
 	}
 	
 	// Removes the text added in once the user presses the enter key
