@@ -37,7 +37,8 @@ public class AutoType : MonoBehaviour
     public void StartTyping()
 	{
 		endEarly = false;
-		// Clears the text first, because TypeText only appends.
+		// A message still being typed is stopped; the text is cleared, because TypeText only appends.
+		StopAllCoroutines();
 		GetComponent<TextMesh>().text = string.Empty;
 		finishedMessage = false;
         StartCoroutine(TypeText());

@@ -75,13 +75,16 @@ public class ColourLerp : MonoBehaviour
 	public void OnMouseExit()
 	{
 		GetComponent<TextMesh>().color = Color.white;
-		// Calling Start() again clears stop, so flashing resumes once the pointer leaves.
+		// The waiting switch is dropped; calling Start() again clears stop, so one flashing chain
+		// resumes once the pointer leaves.
+		StopAllCoroutines();
 		Start();
 	}
 	
 	public void StopLerp()
 	{
 		stop = true;
+		StopAllCoroutines();
 		GetComponent<TextMesh>().color = Color.white;
 	}
 }

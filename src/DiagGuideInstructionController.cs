@@ -83,8 +83,9 @@ public class DiagGuideInstructionController : MonoBehaviour {
 
     private void Reset()
     {
-        // Stops any typing still running from an earlier click.
+        // Stops any typing still running from an earlier click, and its delayed text and command.
         autoType.endEarly = true;
+        StopAllCoroutines();
 
         if(diagram.GetComponentInChildren<TurnConsoleTextYellow>())
         {

@@ -23,6 +23,7 @@ public class DisplayConsolePages : MonoBehaviour
     /// </summary>
     private int previousPageRequested = 100;
     public GameObject errorMessage;
+    private Coroutine removeErrorMessage;
     public List<TextAsset> specialConsoleTexts;
 
     private int level;
@@ -182,9 +183,12 @@ public class DisplayConsolePages : MonoBehaviour
         errorMessage.GetComponent<TextMesh>().text = message;
         errorMessage.GetComponent<TextMesh>().color = colour;
 
-        // Each call starts its own removal timer, so an earlier timer can hide a newer message
-        // early.
-        StartCoroutine(RemoveErrorMessage());
+        // A newer message restarts the removal timer, so each shows for the full time.
+        if (removeErrorMessage != null)
+        {
+            StopCoroutine(removeErrorMessage);
+        }
+        removeErrorMessage = StartCoroutine(RemoveErrorMessage());
     }
 
     IEnumerator DisplayConsoleCommandText()

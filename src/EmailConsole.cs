@@ -60,9 +60,9 @@ public class EmailConsole : MonoBehaviour
         string currentEmailBody = previewEmail.GetComponent<PreviewEmail>().prevEmailBody;
 
         // The priority words are used as regex patterns, so special characters in them change
-        // matching; the input is lowercased first.
-        Regex searchFirstWord = new Regex(priorityWord, ignoreCulture);
-        Regex searchSecondWord = new Regex(priorityWord2, ignoreCulture);
+        // matching; case is ignored.
+        Regex searchFirstWord = new Regex(priorityWord, options);
+        Regex searchSecondWord = new Regex(priorityWord2, options);
 
         // The first word is tried first; a reply matching both words counts only as choice one. An
         // email body can be answered once.

@@ -47,8 +47,9 @@ public class InsertLineBreak : MonoBehaviour {
                     // count restarts after each forced break.
                     loopAndString.Add(oldstring.Substring(0, i + 1));
                     oldstring = oldstring.Remove(0, i + 1);
-                    newLineCounter++;
-                    i = 0;
+                    // The loop's i++ makes this 0, the start of what is left; each break is
+                    // counted once, where the @ is replaced below.
+                    i = -1;
                 }
             }
             loopAndString.Add(oldstring); 

@@ -67,17 +67,20 @@ public class NewColourLerp : MonoBehaviour
     }
 
     /// <summary>
-    /// Resets to white and reruns Start, which clears stop, so flashing can resume.
+    /// Resets to white, drops the waiting switch and reruns Start, which clears stop, so flashing
+    /// can resume.
     /// </summary>
     public void OnMouseExit()
     {
         GetComponent<Text>().color = Color.white;
+        StopAllCoroutines();
         Start();
     }
 
     public void StopLerp()
     {
         stop = true;
+        StopAllCoroutines();
         GetComponent<Text>().color = Color.white;
     }
 

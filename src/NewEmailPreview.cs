@@ -56,9 +56,7 @@ public class NewEmailPreview : MonoBehaviour {
 			
 			if (e.greeting.ToLower().Contains("player"))
 			{
-				// Replace is case-sensitive while the check is not, so "Player" passes the check
-				// but is left unreplaced.
-				string s = e.greeting.Replace("player", playerName);
+				string s = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
 				body.text = GetComponent<NewInsertNewLine>().InsertNewLine(s + "\n\n" + e.body + "\n\n" + e.end + "\n\n" + e.from);
 			}
 			else

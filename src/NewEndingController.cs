@@ -97,9 +97,8 @@ public class NewEndingController : MonoBehaviour {
 
 	List<string> RemoveSpeechMarks (List<string> list) {
 		for (int i = 0; i < list.Count; i++) {
-			// Any line containing a quote loses its first and last character, e.g. "Hello" becomes
-			// Hello.
-			if(list[i].IndexOf('"') != -1) {
+			// A line in quotes loses them, e.g. "Hello" becomes Hello.
+			if(list[i].Length > 1 && list[i].StartsWith("\"") && list[i].EndsWith("\"")) {
 				string temp = list[i].Remove(0,1);
 				temp = temp.Remove(temp.Length - 1);
 				list[i] = temp;

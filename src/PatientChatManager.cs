@@ -150,6 +150,8 @@ public class PatientChatManager : MonoBehaviour
 			StopPreviousAutotypePhrase();
 
 		patientDishcharged = true;
+		// Replies still waiting would overwrite the goodbye.
+		StopAllCoroutines();
 
 		string goodbye = goodbyes[UnityEngine.Random.Range(0, goodbyes.Count)];
 
@@ -207,9 +209,14 @@ public class PatientChatManager : MonoBehaviour
 		var chosenResponse = phrasesType[typeIndex][UnityEngine.Random.Range(0, phrasesType[typeIndex].Count)];
 
 		// The 5 s delay lets the correct-answer phrase show before the patient's follow-up
-		// replaces it.
+		// replaces it; the player answers after that.
 		StartCoroutine(displayPhrase(chosenResponse, 0, 5f));
-		
+		StartCoroutine(ResumeChatAfter(5f));
+	}
+
+	IEnumerator ResumeChatAfter(float delay)
+	{
+		yield return new WaitForSeconds(delay);
 		chatPausedAsPatientResponding = false;
 	}
 

@@ -70,8 +70,7 @@ public class PreviewEmail : MonoBehaviour
 			
 			if (e.greeting.ToLower().Contains("player"))
 			{
-				// Replace is case-sensitive, so only lower-case "player" is swapped for the name.
-				string s = e.greeting.Replace("player", playerName);
+				string s = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
 				greeting.GetComponent<TextMesh>().text = s;
 			}
 			else

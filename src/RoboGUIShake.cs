@@ -35,6 +35,7 @@ public class RoboGUIShake : MonoBehaviour {
 			startTime = Time.time;
 			range = Vector3.Distance (currentPosition, endPosition);
 			moveIn = true;
+			moveOut = false;
 		}
 		
 		if (moveIn) {

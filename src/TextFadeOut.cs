@@ -43,12 +43,14 @@ public class TextFadeOut : MonoBehaviour {
 				textMesh.color = new Color (colorStart.r, colorStart.g, colorStart.b, fadeValue);
 				if (fadeValue <= 0) {
 					fadeOut = false;
+					currentTime = 0;
 				}
 			} 
 			else {
 				spriteRender.color = new Color (colorStart.r, colorStart.g, colorStart.b, fadeValue);
 				if (fadeValue <= 0) {
 					fadeOut = false;
+					currentTime = 0;
 				}
 			}
 		} else if (fadeIn) {
@@ -58,12 +60,14 @@ public class TextFadeOut : MonoBehaviour {
 				textMesh.color = new Color (colorStart.r, colorStart.g, colorStart.b, fadeValue);
 				if (fadeValue >= 1) {
 					fadeIn = false;
+					currentTime = 0;
 				}
 			} 
 			else {
 				spriteRender.color = new Color (colorStart.r, colorStart.g, colorStart.b, fadeValue);
 				if (fadeValue >= 1) {
 					fadeIn = false;
+					currentTime = 0;
 				}
 			}
 		}

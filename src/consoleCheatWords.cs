@@ -18,6 +18,7 @@ public class ConsoleCheatWords : MonoBehaviour {
             if (x == cheatWords[0][0] && cheatWord0Counter < int.Parse(cheatWords[0][1]))
         {
             timer.AddSeconds(increment);
+            cheatWord0Counter++;
         }
     }
 }

@@ -29,9 +29,8 @@ public class TreatmentRoomText : MonoBehaviour {
         }
         else
         {
-            // Line breaks are always inserted on this path, whatever ignoreLineBreak says.
             GetComponent<TextMesh>().text = string.Empty;
-            GetComponent<TextMesh>().text = GetComponent<InsertLineBreak>().InsertLineBreaks(message);
+            GetComponent<TextMesh>().text = ignoreLineBreak ? message : GetComponent<InsertLineBreak>().InsertLineBreaks(message);
         }
 	}
 	

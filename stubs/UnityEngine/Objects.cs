@@ -213,6 +213,7 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)Engine.FindMessage(GetType(), methodName).Invoke(this, null));
         }
         public void StopAllCoroutines() { Engine.StopCoroutines(this); }
+        public void StopCoroutine(Coroutine routine) { routine.done = true; }
         public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
         public static void print(object message) { Debug.Log(message); }
     }
