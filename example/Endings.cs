@@ -13,7 +13,7 @@ namespace Example
             text.AddComponent<RectTransform>();
             Text endingText = text.AddComponent<Text>();
             EndingText scroll = text.AddComponent<EndingText>();
-            scroll.speed = 0.05f;
+            scroll.speed = 25f;
             scroll.endPos = 500f;
             text.AddComponent<Animator>();
             text.AddComponent<Animation>();

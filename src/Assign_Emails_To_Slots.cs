@@ -67,9 +67,8 @@ public class Email
     	    int lastIndex = r.IndexOf(quote, firstIndex + 1);
     	    body = r.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
     	    // The body is cut out and the quotes become commas so the remaining fields split
-    	    // cleanly. If the body text also appears elsewhere in the line, that copy is removed
-    	    // too.
-    	    string changeDothis = r.Replace(body, ",");
+    	    // cleanly.
+    	    string changeDothis = r.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
     	    string changeThis = changeDothis.Replace(quote, marker);
     	    string[] splitString = changeThis.Split(marker);
     	    //remove any empty strings
@@ -245,7 +244,7 @@ public class Email
             int firstIndex = r.IndexOf(quote);
             int lastIndex = r.IndexOf(quote, firstIndex + 1);
             body = r.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
-            string changeDothis = r.Replace(body, ",");
+            string changeDothis = r.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
             string changeThis = changeDothis.Replace(quote, marker);
             string[] splitString = changeThis.Split(marker);
             //remove any empty strings
@@ -485,7 +484,15 @@ public class AssignEmailsToSlots : MonoBehaviour
         int startPosition = (currentPage - 1) * 4;
         Email emptyEmail = new Email();
         //email1
-        displayEmails[0] = activeEmails[startPosition];
+        if (startPosition > activeEmails.Count - 1)
+        {
+            displayEmails[0] = emptyEmail;
+        }
+        else
+        {
+            displayEmails[0] = activeEmails[startPosition];
+        }
+
         //email2
         if (startPosition + 1 > activeEmails.Count - 1)
         {
@@ -587,9 +594,10 @@ public class AssignEmailsToSlots : MonoBehaviour
 		{
 			saving.text = "save failed";
 			Debug.Log(error);
+			return;
 		}
 
-		// Any failure text is replaced at once by "game saved", which clears after four seconds.
+		// "game saved" shows after a save that worked, and clears after four seconds.
 		StartCoroutine(DisplaySavedMessage());
 	}
 

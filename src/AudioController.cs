@@ -57,8 +57,7 @@ public class AudioController : MonoBehaviour
 		
 		if(masterAudio)
 		{
-			// Here masterAudio gets the effects volume, but in Awake it gets the music volume.
-			masterAudio.masterAudioVolume = newFXVolume;
+			masterAudio.masterAudioVolume = newMusicVolume;
 		}
 		
 		if(playListController)

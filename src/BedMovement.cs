@@ -81,10 +81,11 @@ public class BedMovement : MonoBehaviour
 	//Move the bed across the screen
     private void MakeMovement()
     {		
-		if (bedLoop)
+		if (bedLoop && !audio.isPlaying)
 		{
-			// Plays a new loop sound on every frame the bed moves.
-			audio.PlayOneShot(bedLoop);
+			// One loop sound at a time, until the bed stops.
+			audio.clip = bedLoop;
+			audio.Play();
 		}
 		transform.position = Vector3.MoveTowards(transform.position, endPosition, Time.smoothDeltaTime*speed); 
 		if (transform.position == endPosition)

@@ -37,7 +37,8 @@ public class DiagGuideExamplePoints : MonoBehaviour {
     public void Animate()
     {
         points.pointValues.Clear();
-        // Cleared here so an earlier Reset does not stop this run.
+        // An earlier run is stopped, and reset cleared so an earlier Reset does not stop this run.
+        StopAllCoroutines();
         reset = false;
         if(!scanExample)
         {

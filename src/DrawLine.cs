@@ -76,6 +76,7 @@ public class DrawLine : MonoBehaviour {
         points[0] = start;
         points[1] = start;
 
+        VectorLine.Destroy(ref myLine);
         myLine = new VectorLine(name, points, color, lineMaterial, width, LineType.Continuous, Joins.Weld); 
         // From here on points refers to the line's own point array, so writes to points[1] change
         // the drawn line.

@@ -23,9 +23,8 @@ public class EndingText : MonoBehaviour {
 	void Update () {
         if (scroll)
         {
-            // The step grows with Time.time since startup, not with frame time, so the text moves
-            // faster the longer the game has run.
-            rect.anchoredPosition = Vector2.MoveTowards(currentTextPos, endPosition, Time.time * speed);
+            // speed is in units per second.
+            rect.anchoredPosition = Vector2.MoveTowards(rect.anchoredPosition, endPosition, Time.deltaTime * speed);
         }
 	}
 

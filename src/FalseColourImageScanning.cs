@@ -79,7 +79,8 @@ public class FalseColourImageScanning : MonoBehaviour
 
 		List<GameObject> allPotentialTargets = new List<GameObject>();
 
-		allPotentialTargets.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x < maxX && x.transform.localPosition.y > minY));
+		// Half a square of margin, as positions carry float drift.
+		allPotentialTargets.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x < maxX - FSCGen.squareWidthAndHeight / 2 && x.transform.localPosition.y > minY + FSCGen.squareWidthAndHeight / 2));
 
 		// Throws if the grid has a single row or column, because no square then passes the filter.
 		targetSquare = allPotentialTargets[Random.Range(0, allPotentialTargets.Count)];
@@ -101,9 +102,9 @@ public class FalseColourImageScanning : MonoBehaviour
 			{
 				List<GameObject> possibleSquares = new List<GameObject>();
 
-				possibleSquares.AddRange(FSCGen.allSquares.Where(x => x.GetComponent<MeshRenderer>().material != white && 
+				possibleSquares.AddRange(FSCGen.allSquares.Where(x => x.GetComponent<MeshRenderer>().sharedMaterial != white && 
 				                                                 x.transform != targetSquare.transform && 
-				                                                 x.GetComponent<MeshRenderer>().material != yellow));
+				                                                 x.GetComponent<MeshRenderer>().sharedMaterial != yellow));
 
 				// Throws if every square is excluded.
 				var newSquare = possibleSquares[Random.Range(0, possibleSquares.Count)];
@@ -124,9 +125,9 @@ public class FalseColourImageScanning : MonoBehaviour
 
 				// targetSquareHIV must already be chosen through CheckBuildFinishedAndAssign, or
 				// this line throws.
-				possibleSquares.AddRange(FSCGen.allSquares.Where(x => x.GetComponent<MeshRenderer>().material != yellow && 
+				possibleSquares.AddRange(FSCGen.allSquares.Where(x => x.GetComponent<MeshRenderer>().sharedMaterial != yellow && 
 				                                                 x.transform != targetSquareHIV.transform && 
-				                                                 x.GetComponent<MeshRenderer>().material != white));
+				                                                 x.GetComponent<MeshRenderer>().sharedMaterial != white));
 
 				var newSquare = possibleSquares[Random.Range(0, possibleSquares.Count)];
 
@@ -189,9 +190,8 @@ public class FalseColourImageScanning : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each coloured square in squareList moves one grid step towards destinationSquare. The list
-	/// is changed inside the loop: the moved square is removed and its replacement appended, so the
-	/// next index can skip an entry or reach the replacement.
+	/// Each coloured square in squareList moves one grid step towards destinationSquare; its
+	/// replacement takes its place in the list.
 	/// </summary>
 	public void MoveSquares(GameObject destinationSquare, bool goodScan, List<GameObject> squareList, bool whiteSquares)
 	{
@@ -263,15 +263,13 @@ public class FalseColourImageScanning : MonoBehaviour
 			
 				currentSquare.GetComponent<MeshRenderer>().material = FSCGen.cubeColours[Random.Range(0, FSCGen.cubeColours.Length)];
 
-				squareList.Remove(currentSquare);
-
 				// If no square sits at the aim point (grid edge), the search returns the same
 				// square, so it is recoloured and stays put.
 				GameObject replacementSquare = !alreadyColouredFinalSquare ? FindHorizontalAdjacentSquare(currentSquare, aim) : FSCGen.allSquares[Random.Range(0, FSCGen.allSquares.Count)];
 
 				replacementSquare.GetComponent<MeshRenderer>().material = whiteSquares ? white : yellow;
 
-				squareList.Add(replacementSquare);
+				squareList[i] = replacementSquare;
 			}
 
 			else if (newDirection == 2 || horizontalMatch) //move vertical
@@ -280,13 +278,11 @@ public class FalseColourImageScanning : MonoBehaviour
 
 				currentSquare.GetComponent<MeshRenderer>().material = FSCGen.cubeColours[Random.Range(0, FSCGen.cubeColours.Length)];
 
-				squareList.Remove(currentSquare);
-
 				GameObject replacementSquare = !alreadyColouredFinalSquare ? FindVerticalAdjacentSquare(currentSquare, aim) : FSCGen.allSquares[Random.Range(0, FSCGen.allSquares.Count)];
 
 				replacementSquare.GetComponent<MeshRenderer>().material = whiteSquares ? white : yellow;
 
-				squareList.Add(replacementSquare);
+				squareList[i] = replacementSquare;
 			}
 		}
 	}
@@ -395,14 +391,14 @@ public class FalseColourImageScanning : MonoBehaviour
 		{
 			// The straight shape runs four squares down from its top, so candidates must sit high
 			// enough to leave room for those squares below.
-			allPotentialTargetSquares.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x < maxX && x.transform.localPosition.y > -0.6f));
+			allPotentialTargetSquares.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x < maxX - FSCGen.squareWidthAndHeight / 2 && x.transform.localPosition.y > -0.45f));
 		}
 
 		else
 		{
 			// The other shape extends one square left and one down, so candidates need a column to
 			// their left and a row below.
-			allPotentialTargetSquares.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x > 0.15f && x.transform.localPosition.y > minY));
+			allPotentialTargetSquares.AddRange(FSCGen.allSquares.Where(x => x.transform.localPosition.x > 0.15f && x.transform.localPosition.y > minY + FSCGen.squareWidthAndHeight / 2));
 		}
 		                                                                                                            
 
@@ -497,6 +493,11 @@ public class FalseColourImageScanning : MonoBehaviour
 			{
 				square.GetComponent<MeshRenderer>().material = FSCGen.cubeColours[Random.Range(0, FSCGen.cubeColours.Length)];
 			}
+			// The coloured squares and shapes of the last patient are forgotten.
+			whiteSquares.Clear();
+			YellowSquares.Clear();
+			currentNumberOfWhiteSquares = currentNumberOfYellowSquares = 0;
+			colouredThree = colouredFinalShapeYellow = false;
 			// Start is called again to re-roll the allowed white and yellow counts.
 			Start();
 			AssignTargetSquare();

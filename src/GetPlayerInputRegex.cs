@@ -80,9 +80,9 @@ public class GetPlayerInputRegex : MonoBehaviour {
             }
             if (!reactiveCommandFound && patientChatActive)
             {
-                // Chat words are consumed in order; only the first remaining one is accepted. The
-                // list must not be empty while chat is active.
-                Regex patientRegex = new Regex(patientChatWords[0], options);
+                // Chat words are consumed in order; only the first remaining one is accepted. Once
+                // all are used, no word matches.
+                Regex patientRegex = patientChatWords.Count > 0 ? new Regex(patientChatWords[0], options) : null;
                 if (!patientChatAutotype.finishedMessage)
                 {
                     displayConsolePages.DisplayErrorMessage("patient still talking!", Color.red);
@@ -91,7 +91,7 @@ public class GetPlayerInputRegex : MonoBehaviour {
                 {
                     displayConsolePages.DisplayErrorMessage("patient still talking!", Color.red);
                 }
-                else if (patientRegex.IsMatch(input))
+                else if (patientRegex != null && patientRegex.IsMatch(input))
                 {
                     commandToBeDone = patientChatWords[0];
                     displayNextMessage(commandToBeDone);
@@ -286,12 +286,8 @@ public class GetPlayerInputRegex : MonoBehaviour {
         GameObject boundsForConsole = GameObject.Find("Consolebounds");
         displayConsolePages = boundsForConsole.GetComponent<DisplayConsolePages>();
         List<List<string>> combinedPages = boundsForConsole.GetComponent<CreateConsolePages>().consolePages;
-        // Pages from index 1 are emptied but kept, and new pages are added after them, so repeated
-        // calls make the list longer.
-        for (int i = 1; i < commands.Count; i++)
-        {
-            commands[i].Clear();
-        }
+        // Earlier pages are dropped, so a repeated call builds the list afresh.
+        commands.Clear();
         
         lastConsolePage = combinedPages.Count - 1;
         for (int i = 0; i < combinedPages.Count; i++)
@@ -377,10 +373,10 @@ public class GetPlayerInputRegex : MonoBehaviour {
 
     private void ReduceScanNoise()
     {
-        // Checks noise before lowering it, so the value can drop up to one step below the minimum.
-        if (playerStats.scannerNoise >= ValueManager.GetScannerNoiseLimitMin)
+        // The change is negative, as for the noise upgrade; noise never drops below the minimum.
+        if (playerStats.scannerNoise + ValueManager.GetScannerNoiseChange >= ValueManager.GetScannerNoiseLimitMin)
         {
-            playerStats.scannerNoise -= ValueManager.GetScannerNoiseChange;
+            playerStats.scannerNoise += ValueManager.GetScannerNoiseChange;
         }
     }
 

@@ -82,7 +82,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour
         int startPosition = (currentPage - 1) * emailsPerPage;
         Email emptyEmail = new Email();
         //email1
-        displayEmails[0] = activeEmails[startPosition];
+        displayEmails[0] = startPosition > activeEmails.Count - 1 ? emptyEmail : activeEmails[startPosition];
         
 		for (int i = 1; i < emailsPerPage; i++)
         {
@@ -168,6 +168,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour
 		{
 			saving.text = "save failed";
 			Debug.Log(error);
+			return;
 		}
 
 		StartCoroutine(DisplaySavedMessage());

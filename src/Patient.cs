@@ -269,6 +269,7 @@ public class Patient : MonoBehaviour
             RandomFloat = Random.Range(0.0f, 1.0f);
             if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
+                osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
                 if (age >= 50)
                 {

@@ -28,6 +28,7 @@ public class PlayerStats : MonoBehaviour
     public float totalPatientsSeen;
     public float dailyPatientsSeen;
     public float correctDiagnoses;
+    public float totalCorrectDiagnoses; // those of the days before today
     public double dailyAccuracy;
     public double totalAccuracy;
 
@@ -194,7 +195,7 @@ public class PlayerStats : MonoBehaviour
         // exception, because of the double arithmetic.
         dailyAccuracy = (((double)correctDiagnoses / dailyPatientsSeen) * 100);
         // Example: 8 correct out of 10 seen gives 80.0.
-        totalAccuracy = ((double)correctDiagnoses / totalPatientsSeen) * 100;
+        totalAccuracy = ((double)(totalCorrectDiagnoses + correctDiagnoses) / totalPatientsSeen) * 100;
 
         progressToNextLevel = ProgressToNextLevel();
     }
@@ -203,6 +204,7 @@ public class PlayerStats : MonoBehaviour
     {
         dailyPatientsSeen = 0;
         dailyAccuracy = 0.0;
+        totalCorrectDiagnoses += correctDiagnoses;
         correctDiagnoses = 0;
         progressToNextLevel = false;
         passedLevel = false;

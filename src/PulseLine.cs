@@ -27,7 +27,7 @@ public class PulseLine : MonoBehaviour {
 	Camera camera;
 	
 	/// <summary>
-	/// Public so ReActivateVectorLines can run it again. Each call builds a new VectorLine.
+	/// Public so ReActivateVectorLines can run it again. Each call replaces the VectorLine with a new one.
 	/// </summary>
 	public void Start () { //runs once
 
@@ -52,6 +52,7 @@ public class PulseLine : MonoBehaviour {
 		points[0] = start;
 		points[1] = start;
 		
+		VectorLine.Destroy(ref myLine);
 		myLine = new VectorLine(name, points, color, lineMaterial, this.width, LineType.Continuous, Joins.Weld);
 		
 		// Later edits go to the line's own point array, which is what Resize and Draw read.

@@ -42,9 +42,7 @@ public class TumourScans : DiseaseScan
             {
                 PlayAudio("bad");
                 CreateNoisePoint();
-                // This adds Time.time onto the existing nextScan rather than replacing it, so the
-                // lockout grows with elapsed time as well as the penalty.
-                nextScan += Time.time + CoreValues.ValueManager.GetScanPenalty;
+                nextScan = Time.time + CoreValues.ValueManager.GetScanPenalty;
 
                 scannerColour.ChangeColour(CoreValues.ValueManager.GetScanPenalty);
             }

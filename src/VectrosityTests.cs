@@ -65,6 +65,7 @@ public class VectrosityTests : MonoBehaviour {
 			points [3] = new Vector2 (this.vect2.x, this.vect2.y);
 			points [4] = new Vector2 (this.vect2.x, this.vect2.y);
 		
+			VectorLine.Destroy(ref myLine);
 			myLine = new VectorLine (name, points, color, lineMaterial, this.width, LineType.Continuous, Joins.Weld);
 		} else { //DrawLine system
 
@@ -74,6 +75,7 @@ public class VectrosityTests : MonoBehaviour {
 			points [3] = new Vector2 (this.vect5.x, this.vect5.y);
 			points [4] = new Vector2 (this.vect2.x, this.vect2.y);
 			
+			VectorLine.Destroy(ref myLine);
 			myLine = new VectorLine (name, points, color, lineMaterial, this.width, LineType.Continuous, Joins.Weld);
 			
 			myLine.Draw ();

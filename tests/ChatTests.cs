@@ -24,6 +24,8 @@ namespace Tests
             Assert.Contains(TextOf("patient phrase"), new[] { "Yes, that helps.", "Good question." });
             Run("wait 7", "type " + words[1], "wait 7", "type " + words[2], "wait 2");
             Assert.Equal("Thank you doctor, I feel much better talking to you.", TextOf("patient phrase"));
+            Run("type " + words[2]);
+            Assert.Equal("patient still talking!", TextOf("console error"));
 
             Run("type stop chat");
             Assert.StartsWith("Basic Console Commands:", TextOf("console commands"));

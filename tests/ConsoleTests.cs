@@ -45,6 +45,13 @@ namespace Tests
             Assert.Equal(name, stats.failedPatients.Single()[0]);
             Run("wait 4");
             Assert.False(GameObject.Find("warning"));
+
+            // the total counts the days before today
+            stats.endOfDayReset();
+            Run("wait 4");
+            Conditions.Clear();
+            Run("type discharge", "wait 2");
+            Assert.Equal(200.0 / 3, stats.totalAccuracy, 3);
         }
 
         [Fact]
@@ -72,7 +79,7 @@ namespace Tests
         [Fact]
         public void AnUnlockedWordWorksEveryTime()
         {
-            PlayerStats stats = FirstPatient(5, s => s.unlockedCheatWords.Add("clear7"));
+            PlayerStats stats = FirstPatient(5, s => { s.unlockedCheatWords.Add("clear7"); s.unlockedCheatWords.Add("noise7"); });
             WMG_Series points = Find<WMG_Series>("bone and breast points");
             points.pointValues.Add(new Vector2(970, 12));
             Run("type clear7");
@@ -80,6 +87,8 @@ namespace Tests
             points.pointValues.Add(new Vector2(970, 12));
             Run("type clear7");
             Assert.Empty(points.pointValues);
+            Run("type noise7");
+            Assert.Equal(0.22f, stats.scannerNoise, 3);
         }
     }
 }

@@ -22,6 +22,8 @@ namespace Tests
             Assert.Equal(Color.yellow, Find<UnityEngine.UI.Text>("treatment button").color);
             Assert.StartsWith("Scan the bones", TextOf("disease text"));
             Assert.Contains("The osteoporosis graph", TextOf("disease text"));
+            Run("click graph example", "click graph example", "wait 4");
+            Assert.Equal(10, Find<WMG_Series>("example points").pointValues.Count);
             Run("click background button");
             Assert.StartsWith("Osteoporosis thins", TextOf("disease text"));
             Run("click diagnosis button");

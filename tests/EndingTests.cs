@@ -17,7 +17,10 @@ namespace Tests
         [Fact]
         public void TheSideTakenChoosesTheEnding()
         {
+            Run("wait 20");
             Assert.StartsWith("You were let go.", EndingFor(s => { }));
+            // the text scrolls from where it starts, however long the game has run
+            Assert.InRange(Find<RectTransform>("ending text").anchoredPosition.y, 10f, 50f);
             Assert.StartsWith("The files went public.", EndingFor(s => s.sideWithHacker = true));
             Assert.StartsWith("The hospital stayed open.", EndingFor(s => { s.sideWithHacker = false; s.sideWithKing = true; }));
             Assert.Equal("King ending", Find<SpriteRenderer>("Ending").sprite.name);

@@ -19,6 +19,15 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEmptyInboxShowsBlankSlots()
+        {
+            Host.Start();
+            Stats.activeEmails.Clear();
+            Host.Load("MailScene");
+            Assert.Equal(" ", TextOf("email 1 from"));
+        }
+
+        [Fact]
         public void APriorityReplyAppliesItsChoiceOnce()
         {
             PlayerStats stats = StartAt("MailScene", 0);

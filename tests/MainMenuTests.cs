@@ -73,6 +73,7 @@ namespace Tests
             Assert.Equal(0.3f, PlayerPrefs.GetFloat("fxVolume"));
             Assert.Equal(0.3f, Find<AudioSource>("Audio Controller").volume);
             Assert.Equal(0.6f, Find<AudioSource>("PlaylistController").volume);
+            Assert.Equal(0.6f, Find<MasterAudio>("Audio Controller").masterAudioVolume);
             Run("button Resume");
             Assert.Equal(1, Time.timeScale);
             Assert.Empty(Buttons);

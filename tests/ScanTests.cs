@@ -93,6 +93,26 @@ namespace Tests
 
             Current.CreateNewPatient();
             Assert.DoesNotContain(squares.allSquares, s => s.GetComponent<MeshRenderer>().material == grid.white);
+            // the next patient's scans start afresh
+            grid.GoodScan(true, true);
+            Assert.Single(squares.allSquares, s => s.GetComponent<MeshRenderer>().material == grid.white);
+            for (scans = 1; !Block() && scans < 40; scans++) grid.GoodScan(true, true);
+            Assert.True(Block(), "no 2x2 white block for the next patient");
+
+            // each listed square takes its step
+            List<GameObject> two = new List<GameObject> { squares.allSquares[0], squares.allSquares[2] };
+            List<GameObject> moved = two.ToList();
+            grid.MoveSquares(squares.allSquares.Last(), false, moved, true);
+            Assert.Empty(two.Intersect(moved));
+        }
+
+        [Fact]
+        public void AMissedTumourClickLocksTheScannerOnlyForThePenalty()
+        {
+            FirstPatient(14, s => s.scannerNoise = 0f);
+            Run("click guide button", "click guide button", "wait 10", "mouse 600 300 down", "wait 2", "mouse 600 300 down", "wait 2");
+            Run("mouse 205 653", "mouse 205 653 down");
+            Assert.Contains("good scan", Find<AudioSource>("tumour scan 1").played);
         }
     }
 }

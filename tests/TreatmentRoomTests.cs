@@ -28,6 +28,22 @@ namespace Tests
             Assert.Contains(level5, c => c.Contains(V.GET_OSTEOPOROSIS));
             Assert.DoesNotContain(level5, c => c.Contains(V.GET_FOLLOW_UP_SCAN));
             Assert.Contains(Patients(7), c => c.Contains(V.GET_FOLLOW_UP_SCAN));
+            stats.level = 10;
+            for (int i = 0; i < 20; i++)
+            {
+                Current.CreateNewPatient();
+                Assert.Equal(Current.GetPatientConditions().Contains(V.GET_OSTEOPOROSIS), Current.currentPatient.osteo);
+            }
+        }
+
+        [Fact]
+        public void AMovingBedPlaysOneLoopSound()
+        {
+            FirstPatient(0);
+            BedMovement bed = Find<BedMovement>("bed");
+            bed.bedLoop = new AudioClip { name = "bed loop" };
+            Run("type discharge");
+            Assert.Single(bed.GetComponent<AudioSource>().played, "bed loop");
         }
 
         [Fact]

@@ -21,7 +21,8 @@ namespace CoreValues
         // words and the level whose mail was last added.
         static readonly string[] savedFields = {
             "playerName", "level", "initialChoiceWasSave", "sideWithHacker", "sideWithKing", "sideWithTeo",
-            "totalPatientsSeen", "totalAccuracy", "bedMovementSpeed", "scannerSpeed", "scannerNoise", "scanRate",
+            "totalPatientsSeen", "totalCorrectDiagnoses", "totalAccuracy", "bedMovementSpeed", "scannerSpeed",
+            "scannerNoise", "scanRate",
             "activeEmails", "answeredEmailBodies", "choiceEmailsToAdd", "failedPatients",
             "specialObjectivesCounter", "specialObjectivesLevelChosen", "oneUseCheatWords", "unlockedCheatWords",
             "patientsToAdd", "newAccuracy", "accuracyModifier", "previousLevel" };

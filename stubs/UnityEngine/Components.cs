@@ -36,6 +36,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
+        public Material sharedMaterial { get { return material; } set { material = value; } }
 
         /// <summary>A unit box at the object's position, scaled as the object is.</summary>
         public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
