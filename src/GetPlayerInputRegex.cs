@@ -373,10 +373,10 @@ public class GetPlayerInputRegex : MonoBehaviour {
 
     private void ReduceScanNoise()
     {
-        // The change is negative, as for the noise upgrade; noise never drops below the minimum.
+        // The same step as the noise upgrade; noise never drops below the minimum.
         if (playerStats.scannerNoise + ValueManager.GetScannerNoiseChange >= ValueManager.GetScannerNoiseLimitMin)
         {
-            playerStats.scannerNoise += ValueManager.GetScannerNoiseChange;
+            playerStats.UpgradeScanNoise();
         }
     }
 
