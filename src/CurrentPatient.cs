@@ -196,68 +196,68 @@ public class CurrentPatient : MonoBehaviour
     /// </summary>
     int ChoosePatientType()
     {
-        int playerLevel;
+        int patientType;
 
         if(playerStats.level < 2)
         {
-            playerLevel = playerStats.level;
+            patientType = playerStats.level;
         }
 
         else if(playerStats.level < 4)
         {
-            playerLevel = 2;
+            patientType = 2;
         }
 
         else if(playerStats.level == 4)
         {
-            playerLevel = 3;
+            patientType = 3;
         }
 
         else if (playerStats.level == 5)
         {
-            playerLevel = 4;
+            patientType = 4;
         }
 
         else if (playerStats.level <= 7)
         {
-            playerLevel = 5;
+            patientType = 5;
         }
 
         else if (playerStats.level < 14)
         {
-            playerLevel = 6;
+            patientType = 6;
         }
 
         else if (playerStats.level == 14)
         {
-            playerLevel = 7;
+            patientType = 7;
         }
 
         else if (playerStats.level == 15)
         {
-            playerLevel = 8;
+            patientType = 8;
         }
 
         else if (playerStats.level < 18)
         {
-            playerLevel = 9;
+            patientType = 9;
         }
 
         else if (playerStats.level < 20)
         {
-            playerLevel = 10;
+            patientType = 10;
         }
 
         else if (playerStats.level < 21)
         {
-            playerLevel = 11;
+            patientType = 11;
         }
         
         else
         {
-            playerLevel = 13;
+            patientType = 13;
         }
-        return playerLevel;
+        return patientType;
     }
 
     void CreateMalePatientAppearance()

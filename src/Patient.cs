@@ -79,11 +79,11 @@ public class Patient : MonoBehaviour
 
             osteo = false;
 
-            // The integer Random.Range excludes its upper bound, so d is 1 or 2 with equal odds.
+            // The integer Random.Range excludes its upper bound, so adviceRoll is 1 or 2 with equal odds.
             // Lifestyle advice is a 50% coin flip in every level from 1 up.
-            int d = Random.Range(1, 3);
+            int adviceRoll = Random.Range(1, 3);
 
-            if (d == 1)
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -97,8 +97,8 @@ public class Patient : MonoBehaviour
         //Advice 2 diabetes
         if (i == 2)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -125,8 +125,8 @@ public class Patient : MonoBehaviour
         //Advice 3 diabetes
         if (i == 3)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -154,8 +154,8 @@ public class Patient : MonoBehaviour
         //Advice4 
         if (i == 4)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -199,8 +199,8 @@ public class Patient : MonoBehaviour
         //Advice5 
         if (i == 5)
         {
-            int a = Random.Range(1, 3);
-            if (a == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -243,8 +243,8 @@ public class Patient : MonoBehaviour
         //Advice6 
         if (i == 6)
         {
-            int b = Random.Range(1, 3);
-            if (b == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -291,8 +291,8 @@ public class Patient : MonoBehaviour
         //Advice7
         if (i == 7)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -348,8 +348,8 @@ public class Patient : MonoBehaviour
         //Advice 8
         if (i == 8)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -359,8 +359,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -371,8 +371,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -391,22 +391,22 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
+            float breastChance;
             // RandomNumber returns 0, 1 or 2, so only 1 in 3 patients is male and 2 in 3 are
-            // female. The chosen gender also picks which breast-cancer probability goes into f2.
-            int asdasd = RandomNumber();
-            if (asdasd == 1)
+            // female. The chosen gender also picks which breast-cancer probability goes into breastChance.
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
-            // Only the GU branch uses a probability at this level. The f2 chosen above is not read
+            // Only the GU branch uses a probability at this level. The breastChance chosen above is not read
             // here.
             float RandomChance = Random.Range(0.0f, 1.0f);
             if (RandomChance < ValueManager.get_chanceOfGuCancers)
@@ -433,8 +433,8 @@ public class Patient : MonoBehaviour
         //Advice 9
         if (i == 9)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -444,8 +444,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -456,8 +456,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -476,17 +476,17 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
-            int sss = RandomNumber();
-            if (sss == 1)
+            float breastChance;
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
             float RandomChance = Random.Range(0.0f, 1.0f);
@@ -515,8 +515,8 @@ public class Patient : MonoBehaviour
         //Advice 10
         if (i == 10)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -526,8 +526,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -538,8 +538,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -558,23 +558,23 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
-            int ssss = RandomNumber();
-            if (ssss == 1)
+            float breastChance;
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
             float RandomChance = Random.Range(0.0f, 1.0f);
-            // Breast cancer uses the gender-specific chance f2, so the breast roll must stay after
+            // Breast cancer uses the gender-specific chance breastChance, so the breast roll must stay after
             // the gender choice.
-            if (RandomChance < f2)
+            if (RandomChance < breastChance)
             {
                 breast = true;
                 patientConditions.Add(ValueManager.GET_BREASTCANCER);
@@ -609,8 +609,8 @@ public class Patient : MonoBehaviour
         //Advice 11
         if (i == 11)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -620,8 +620,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -632,8 +632,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -652,21 +652,21 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
-            int sssss = RandomNumber();
-            if (sssss == 1)
+            float breastChance;
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
             float RandomChance = Random.Range(0.0f, 1.0f);
-            if (RandomChance < f2)
+            if (RandomChance < breastChance)
             {
                 breast = true;
                 patientConditions.Add(ValueManager.GET_BREASTCANCER);
@@ -709,8 +709,8 @@ public class Patient : MonoBehaviour
         //Advice 12
         if (i == 12)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -720,8 +720,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -732,8 +732,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -752,21 +752,21 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
-            int ssssss = RandomNumber();
-            if (ssssss == 1)
+            float breastChance;
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
             float RandomChance = Random.Range(0.0f, 1.0f);
-            if (RandomChance < f2)
+            if (RandomChance < breastChance)
             {
                 breast = true;
                 patientConditions.Add(ValueManager.GET_BREASTCANCER);
@@ -807,8 +807,8 @@ public class Patient : MonoBehaviour
         //Advice 13
         if (i == 13)
         {
-            int d = Random.Range(1, 3);
-            if (d == 1)
+            int adviceRoll = Random.Range(1, 3);
+            if (adviceRoll == 1)
             {
                 needsLifeAdvice = false;
             }
@@ -818,8 +818,8 @@ public class Patient : MonoBehaviour
                 patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
             }
 
-            float f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > f1)
+            float RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -830,8 +830,8 @@ public class Patient : MonoBehaviour
                 diabetes = false;
             }
 
-            f1 = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfOsteo > f1)
+            RandomFloat = Random.Range(0.0f, 1.0f);
+            if (ValueManager.get_chanceOfOsteo > RandomFloat)
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
@@ -850,21 +850,21 @@ public class Patient : MonoBehaviour
                 osteo = false;
             }
 
-            float f2;
-            int f33 = RandomNumber();
-            if (f33 == 1)
+            float breastChance;
+            int genderRoll = RandomNumber();
+            if (genderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastMale;
+                breastChance = ValueManager.get_chanceOfBreastMale;
             }
             else
             {
                 gender = ValueManager.GET_FEMALEGENDER;
-                f2 = ValueManager.get_chanceOfBreastFemale;
+                breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
             float RandomChance = Random.Range(0.0f, 1.0f);
-            if (RandomChance < f2)
+            if (RandomChance < breastChance)
             {
                 breast = true;
                 patientConditions.Add(ValueManager.GET_BREASTCANCER);
@@ -948,10 +948,10 @@ public class Patient : MonoBehaviour
         // The draw happens whether or not it is needed, and gets the same 1-in-3 male bias as
         // above. It only matters when no level branch set gender, which is the case for 0 to 7, 99
         // and any unhandled level.
-        int asd = RandomNumber();
+        int defaultGenderRoll = RandomNumber();
         if (gender == " ")
         {
-            if (asd == 1)
+            if (defaultGenderRoll == 1)
             {
                 gender = ValueManager.GET_MALEGENDER;
             }
