@@ -48,7 +48,7 @@ public class NewEmailConsole : MonoBehaviour
 		string lowerCase = a.ToLower();  //this translates the input to lower case
 		priorityWord = previewEmail.priorityWord;  //this gets the priorityWord from the preview email details
 		priorityWord2 = previewEmail.priorityWord2;
-		string test = previewEmail.prevEmailBody;
+		string currentEmailBody = previewEmail.prevEmailBody;
 
 		// The priority words are used as regex patterns, so any regex metacharacters in them act
 		// as pattern syntax rather than literal text.
@@ -56,18 +56,18 @@ public class NewEmailConsole : MonoBehaviour
 		Regex rx2 = new Regex(priorityWord2, ignoreCase);
 
 		//the following does the search and then performs a method OR enters the next choice screen OR says you've already sent me a command back
-		if(rx.IsMatch(lowerCase) && !playerStats.answeredEmailBodies.Contains(test) && priorityWord != "none")
+		if(rx.IsMatch(lowerCase) && !playerStats.answeredEmailBodies.Contains(currentEmailBody) && priorityWord != "none")
 		{
 			// Recording the body before processing makes the reply one-shot; a later match falls
 			// through to the "already replied" branch.
-			playerStats.answeredEmailBodies.Add(test);
+			playerStats.answeredEmailBodies.Add(currentEmailBody);
 			chatArea.text += "\n<color=lime>" + lowerCase + "</color>\n>" + previewEmail.priorityRewardMessage;
 			ProcessEmailsBasedOnChoiceIndex(previewEmail.choiceIndex, 1);
 
 		}
-		else if (rx2.IsMatch(lowerCase) && !playerStats.answeredEmailBodies.Contains(test) && priorityWord2 !="none")
+		else if (rx2.IsMatch(lowerCase) && !playerStats.answeredEmailBodies.Contains(currentEmailBody) && priorityWord2 !="none")
 		{
-			playerStats.answeredEmailBodies.Add(test);
+			playerStats.answeredEmailBodies.Add(currentEmailBody);
 			chatArea.text += "\n<color=lime>" + lowerCase + "</color>\n>" + previewEmail.priorityRewardMessage2;
 			ProcessEmailsBasedOnChoiceIndex(previewEmail.choiceIndex2, 2);
 			// A single space is the "no special type" marker set by the preview when the email has
@@ -79,7 +79,7 @@ public class NewEmailConsole : MonoBehaviour
 				playerStats.ChangeGameBasedOnPlayerChoice(typeOfChoice, typesIndex);
 			}
 		}
-		else if (playerStats.answeredEmailBodies.Contains(test))
+		else if (playerStats.answeredEmailBodies.Contains(currentEmailBody))
 		{
 			DisplayErrorMessage("You've already replied to this!");
 		}

@@ -74,7 +74,7 @@ public class NewShowDiseaseInfo : MonoBehaviour {
 		
 		// A graph text of two characters or fewer is treated as absent and replaced by a single
 		// space.
-		string graphTextT = disease.graphText.Length > 2 ? "\n\n" + disease.graphText : " ";
+		string graphText = disease.graphText.Length > 2 ? "\n\n" + disease.graphText : " ";
 		// Fewer than five characters counts as no content, and that section is locked; an empty
 		// treatment list gives an empty string.
 		if (treatmentAndCost.Length < 5) {
@@ -91,7 +91,7 @@ public class NewShowDiseaseInfo : MonoBehaviour {
 			diagnosis.Unlock();
 			// The diagnosis section shows the diagnosis text, then any graph text, then the
 			// treatments.
-			diagnosis.SetDiseaseInfo (disease.treatmentInfo + graphTextT + "\n\n" + treatmentAndCost,animations[1],index);
+			diagnosis.SetDiseaseInfo (disease.treatmentInfo + graphText + "\n\n" + treatmentAndCost,animations[1],index);
 		}
 		
 		// The currently highlighted section is kept when switching disease; with none highlighted,
