@@ -27,8 +27,8 @@ public class Email
 	public string emailType;
 	
 	/// <summary>
-	/// Blank email used to fill unused slots on a page; choice indexes of 100 match the value the
-	/// parsed constructors give priority-only records.
+	/// Blank email used to fill unused slots on a page; its choice indexes are the no-email index,
+	/// as the parsed constructors give priority-only records.
 	/// </summary>
 	public Email()
     {
@@ -41,10 +41,10 @@ public class Email
         priorityWord = " ";
         nameForRef = " ";
         priorityRewardMessage = " ";
-        choiceIndex = 100;
+        choiceIndex = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
         priorityWord2 = " ";
         priorityRewardMessage2 = " ";
-        choiceIndex2 = 100;
+        choiceIndex2 = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
         chosen = false;
 		newEmail = true;		
     }
@@ -53,7 +53,7 @@ public class Email
     /// Parses a normal email. A quoted section holds the body so it may contain commas; without
     /// quotes the body is the third field.
     /// </summary>
-    public Email(string r)
+    public Email(string line)
     {
         
 	    char marker = ',';
@@ -61,16 +61,16 @@ public class Email
 
 	    emailType = "normal";
 	
-    	if (r.IndexOf(quote) != -1)
+    	if (line.IndexOf(quote) != -1)
     	{
-    	    int firstIndex = r.IndexOf(quote);
-    	    int lastIndex = r.IndexOf(quote, firstIndex + 1);
-    	    body = r.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
+    	    int firstIndex = line.IndexOf(quote);
+    	    int lastIndex = line.IndexOf(quote, firstIndex + 1);
+    	    body = line.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
     	    // The body is cut out and the quotes become commas so the remaining fields split
     	    // cleanly.
-    	    string changeDothis = r.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
-    	    string changeThis = changeDothis.Replace(quote, marker);
-    	    string[] splitString = changeThis.Split(marker);
+    	    string withoutBody = line.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
+    	    string fieldsLine = withoutBody.Replace(quote, marker);
+    	    string[] splitString = fieldsLine.Split(marker);
     	    //remove any empty strings
     	    splitString = splitString.Where(x => !string.IsNullOrEmpty(x)).ToArray();
     	    if (splitString.Length < 4)
@@ -109,10 +109,10 @@ public class Email
     	            priorityMessage = " ";
     	            priorityWord = " ";
     	            priorityRewardMessage = " ";
-    	            choiceIndex = 100;
+    	            choiceIndex = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
     	            priorityWord2 = " ";
     	            priorityRewardMessage2 = " ";
-    	            choiceIndex2 = 100;
+    	            choiceIndex2 = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
     	        }
 
     	        // More than six fields is read as the full priority layout; fewer than thirteen
@@ -150,7 +150,7 @@ public class Email
     	}
 	    else
 	    {
-	        string[] splitString = r.Split(marker);
+	        string[] splitString = line.Split(marker);
 	        //remove any empty strings
 	        splitString = splitString.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 	        // Without quotes the body is a field, so five fields are the minimum here.
@@ -190,10 +190,10 @@ public class Email
 	                priorityMessage = " ";
 	                priorityWord = " ";
 	                priorityRewardMessage = " ";
-	                choiceIndex = 100;
+	                choiceIndex = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
 	                priorityWord2 = " ";
 	                priorityRewardMessage2 = " ";
-	                choiceIndex2 = 100;
+	                choiceIndex2 = CoreValues.ValueManager.GET_INDEXFORNOEMAILTOSEND;
 	            }
 	            else if (splitString.Length > 7)
 	            {
@@ -233,20 +233,20 @@ public class Email
 	/// The int argument only selects this overload; it parses a special email whose body may carry
 	/// a cheat-word placeholder.
 	/// </summary>
-	public Email(string r, int noUse)
+	public Email(string line, int noUse)
 	{
 	    char marker = ',';
 	    char quote = '"';
 	    emailType = "special";
 	
-	    if (r.IndexOf(quote) != -1)
+	    if (line.IndexOf(quote) != -1)
         {
-            int firstIndex = r.IndexOf(quote);
-            int lastIndex = r.IndexOf(quote, firstIndex + 1);
-            body = r.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
-            string changeDothis = r.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
-            string changeThis = changeDothis.Replace(quote, marker);
-            string[] splitString = changeThis.Split(marker);
+            int firstIndex = line.IndexOf(quote);
+            int lastIndex = line.IndexOf(quote, firstIndex + 1);
+            body = line.Substring(firstIndex + 1, lastIndex - firstIndex - 1);
+            string withoutBody = line.Remove(firstIndex + 1, body.Length).Insert(firstIndex + 1, ",");
+            string fieldsLine = withoutBody.Replace(quote, marker);
+            string[] splitString = fieldsLine.Split(marker);
             //remove any empty strings
             splitString = splitString.Where(x => !string.IsNullOrEmpty(x)).ToArray();
 
@@ -286,7 +286,7 @@ public class Email
         }
         else
         {
-            string[] splitString = r.Split(marker);
+            string[] splitString = line.Split(marker);
             //remove any empty strings
             splitString = splitString.Where(x => !string.IsNullOrEmpty(x)).ToArray();
             if (splitString.Length < 5)
