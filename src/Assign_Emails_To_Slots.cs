@@ -474,7 +474,7 @@ public class AssignEmailsToSlots : MonoBehaviour
     {
         // Ceiling division: 9 emails at 4 per page gives (9+3)/4 = 3 pages. An empty list gives 0
         // pages.
-        return (int)(emailList.Count + emailsPerPage - 1) / emailsPerPage;
+        return (emailList.Count + emailsPerPage - 1) / emailsPerPage;
     }
 
     void WorkOutDisplayEmails()

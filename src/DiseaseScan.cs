@@ -149,8 +149,7 @@ public class DiseaseScan : MonoBehaviour {
         // Produces noise when the random value is at or below scanNoise. For example, a scanNoise
         // of 0.1 gives about a 10% chance; 0 gives almost none, and 1 or more always gives noise.
         float getRandomValue = UnityEngine.Random.Range(0f,1f);
-        bool createNoise = getRandomValue > scanNoise  ? false : true;
-        return createNoise;
+        return getRandomValue > scanNoise  ? false : true;
     }
 
     protected virtual void PlayAudio(string s)

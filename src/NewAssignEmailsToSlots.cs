@@ -74,7 +74,7 @@ public class NewAssignEmailsToSlots : MonoBehaviour
 
     int PaginationRequired(List<Email> emailList)
     {
-        return (int)(emailList.Count + emailsPerPage - 1) / emailsPerPage;
+        return (emailList.Count + emailsPerPage - 1) / emailsPerPage;
     }
 
     void WorkOutDisplayEmails()
