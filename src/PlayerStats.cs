@@ -464,7 +464,7 @@ public class PlayerStats : MonoBehaviour
         activeEmails.RemoveAll(x => x.priority == true);
     }
 
-    public void MarkAsNew(Email email)
+    public void MarkAsRead(Email email)
     {
         foreach (Email a in activeEmails)
         {

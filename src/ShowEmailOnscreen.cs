@@ -95,8 +95,7 @@ public class ShowEmailOnscreen : MonoBehaviour
 	//when this is selected from the email viewer then the email that is selected is no lonmger a "new" email.  The following methods facilitates making and email "not new"
 	private void MarkAsRead( Email email)
 	{
-		// MarkAsNew clears the new flag on selection despite its name.
-		GameObject.Find("Player Stats").GetComponent<PlayerStats>().MarkAsNew(email);
+		GameObject.Find("Player Stats").GetComponent<PlayerStats>().MarkAsRead(email);
 	}
 	
 	//this is used to display the senders full name
