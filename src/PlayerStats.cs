@@ -384,9 +384,9 @@ public class PlayerStats : MonoBehaviour
             // emailsToGive must not be empty, or the index lookup throws.
             int randomNo = Random.Range(0, emailsToGive.Count);
 
-            List<string> e = new List<string>();
-            e.Add(emailsToGive[randomNo]);
-            AddEmailsAndReorder(ConvertStringToEmails(e), activeEmails);
+            List<string> chosenEmail = new List<string>();
+            chosenEmail.Add(emailsToGive[randomNo]);
+            AddEmailsAndReorder(ConvertStringToEmails(chosenEmail), activeEmails);
             return activeEmails;
         }
     }
@@ -427,8 +427,7 @@ public class PlayerStats : MonoBehaviour
     {
         // Choice file 1 holds one email per option, selected by index.
         List<string> tempChoiceEmails = GetNewEmails(1, "Choice Emails");
-        string s = tempChoiceEmails[index];
-        choiceEmailsToAdd.Add(new Email(s, 0));
+        choiceEmailsToAdd.Add(new Email(tempChoiceEmails[index], 0));
     }
 
     public void AddChoiceEmails2(int index)
@@ -443,17 +442,16 @@ public class PlayerStats : MonoBehaviour
         {
             // File 99 holds hacker emails indexed by position in the special-hacker level list.
             List<string> tempChoiceEmails = GetNewEmails(99, "Choice Emails");
-            string s = tempChoiceEmails[index];
-            choiceEmailsToAdd.Add(new Email(s, 0));
+            choiceEmailsToAdd.Add(new Email(tempChoiceEmails[index], 0));
         }
     }
 
-    public void ChangeGameBasedOnPlayerChoice(string s, int i)
+    public void ChangeGameBasedOnPlayerChoice(string typeOfChoice, int typeIndex)
     {
-        if (s.ToLower() == "console")
+        if (typeOfChoice.ToLower() == "console")
         {
-            specialType = s;
-            specialTypeIndex = i;
+            specialType = typeOfChoice;
+            specialTypeIndex = typeIndex;
             specialChoiceBeDone = true;
         }
 
