@@ -35,67 +35,65 @@ public class WarningBoxText : MonoBehaviour
         if (!emailScreen)
         {
             List<string> patient = currentPatient.currentPatient.patientConditions;
-            string temp = " ";
+            string warningText = " ";
             
             if (patient.Count == 0)
             {
-                temp = "<color=lime>Patient was healthy</color>";
+                warningText = "<color=lime>Patient was healthy</color>";
             }
             else if (patient[0] == ValueManager.GET_LIFESTYLE_ADVICE && patient.Count == 1)
             {
                 if (overDiagnosed)
                 {
-                    temp = "Patient only required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n";
+                    warningText = "Patient only required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n";
                 }
                 else
                 {
-                temp = "Patient required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n";
+                warningText = "Patient required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n";
                 }
             }
             else if (patient[0] == ValueManager.GET_LIFESTYLE_ADVICE)
             {
-                temp = "Patient required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n" + "and had:" + "\n";
+                warningText = "Patient required:" + "\n" + "<color=lime>lifestyle advice</color>" + "\n" + "and had:" + "\n";
             }
             else
             {
-                temp = "Patient had:" + "\n";
+                warningText = "Patient had:" + "\n";
             }
 
             for (int i = 0; i < patient.Count; i++)
             {
                 if (CheckIfCondition(patient[i]))
                 {
-                    temp += "<color=lime>" + patient[i] + "</color>" + "\n";
+                    warningText += "<color=lime>" + patient[i] + "</color>" + "\n";
 
                 // If the next entry is a requirement, a bracket group is opened. A requirement
                 // with no condition before it gets no opening bracket.
                 if (i != patient.Count - 1)
                     {
-                        string temp2 = CheckIfCondition(patient[i + 1]) ? string.Empty : "<color=white>(Required:<color=lime> ";
-                        temp += temp2;
+                        warningText += CheckIfCondition(patient[i + 1]) ? string.Empty : "<color=white>(Required:<color=lime> ";
                     }
                     
                 }
                 else if (patient[i] != ValueManager.GET_LIFESTYLE_ADVICE)
                 {
-                    temp += patient[i];
+                    warningText += patient[i];
 
-                    string temp2 = "</color>)</color>" + "\n";
+                    string closeGroup = "</color>)</color>" + "\n";
 
                     // Requirements in a row are joined with ", ". The group is closed before the
                     // next condition or at the end of the list.
                     if (i != patient.Count - 1)
                     {
-                        string temp3 = CheckIfCondition(patient[i + 1]) ? temp2 : ", ";
-                        temp += temp3;
+                        warningText += CheckIfCondition(patient[i + 1]) ? closeGroup : ", ";
                     }
                 else 
-                    temp += temp2;
+                    warningText += closeGroup;
                     
                 }
             }
         
-            warning = temp;
+            warning = warningText;
             WriteWarning(warning, overDiagnosed, patientCaught);
         }
     }
