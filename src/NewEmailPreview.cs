@@ -133,19 +133,19 @@ public class NewEmailPreview : MonoBehaviour {
 	
 	private string GetEmailString(string name)
 	{
-		string s;
+		string email;
 		
 		// The name is lower-cased before lookup, so the dictionary keys must be lower-case to
 		// match.
-		namesAndEmails.TryGetValue(name.ToLower(), out s);
+		namesAndEmails.TryGetValue(name.ToLower(), out email);
 		
-		if(string.IsNullOrEmpty(s))
+		if(string.IsNullOrEmpty(email))
 		{
 			return "maildirectory@sors.org";
 		}
 		else
 		{
-			return s;
+			return email;
 		}
 	}
 	

@@ -275,7 +275,7 @@ public class PatientChatManager : MonoBehaviour
 		chatPausedAsPatientResponding = true;
 
 		// The current text is saved so ResetToPrevious can restore it after delayBeforeReset.
-		var temp = patientPhrase.GetComponent<TextMesh>().text;
+		var previousPhrase = patientPhrase.GetComponent<TextMesh>().text;
 
 		pauseDueToPatientChat = true;
 
@@ -283,7 +283,7 @@ public class PatientChatManager : MonoBehaviour
 
 		StartCoroutine(displayPhrase(chosenResponse, 1, 0.1f)); // magic numbers
 
-		StartCoroutine(ResetToPrevious(temp));
+		StartCoroutine(ResetToPrevious(previousPhrase));
 		PlaySound(wrong);
 	}
 

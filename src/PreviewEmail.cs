@@ -149,19 +149,19 @@ public class PreviewEmail : MonoBehaviour
 	
 	private string GetEmailString(string name)
 	{
-		string s;
+		string email;
 		
 		// Lookup lower-cases the name, so keys must be lower-case; a missing or empty address
 		// falls back to the directory address.
-		namesAndEmails.TryGetValue(name.ToLower(), out s);
+		namesAndEmails.TryGetValue(name.ToLower(), out email);
 		
-		if(string.IsNullOrEmpty(s))
+		if(string.IsNullOrEmpty(email))
 		{
 			return "maildirectory@sors.org";
 		}
 		else
 		{
-			return s;
+			return email;
 		}
 	}
 	
