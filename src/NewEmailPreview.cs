@@ -56,8 +56,8 @@ public class NewEmailPreview : MonoBehaviour {
 			
 			if (e.greeting.ToLower().Contains("player"))
 			{
-				string s = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
-				body.text = GetComponent<NewInsertNewLine>().InsertNewLine(s + "\n\n" + e.body + "\n\n" + e.end + "\n\n" + e.from);
+				string namedGreeting = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
+				body.text = GetComponent<NewInsertNewLine>().InsertNewLine(namedGreeting + "\n\n" + e.body + "\n\n" + e.end + "\n\n" + e.from);
 			}
 			else
 			{

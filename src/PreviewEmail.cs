@@ -70,8 +70,7 @@ public class PreviewEmail : MonoBehaviour
 			
 			if (e.greeting.ToLower().Contains("player"))
 			{
-				string s = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
-				greeting.GetComponent<TextMesh>().text = s;
+				greeting.GetComponent<TextMesh>().text = e.greeting.Replace("player", playerName, System.StringComparison.OrdinalIgnoreCase);
 			}
 			else
 			{
