@@ -44,7 +44,7 @@ public class EmailConsole : MonoBehaviour
     /// <summary>
     /// A preview body of length one is the single-space placeholder, meaning no email is open.
     /// </summary>
-    public void searchPlayerInput(string a)
+    public void searchPlayerInput(string playerInput)
     {
         //if the player hasn't opened an email
         if (previewEmail.GetComponent<PreviewEmail>().prevEmailBody.Length == 1)
@@ -52,7 +52,7 @@ public class EmailConsole : MonoBehaviour
             return;
         }
 
-        string message = a.ToLower();
+        string message = playerInput.ToLower();
         priorityWord = previewEmail.GetComponent<PreviewEmail>().priorityWord;
         priorityWord2 = previewEmail.GetComponent<PreviewEmail>().priorityWord2;
         MatchCollection WordsInMessage;

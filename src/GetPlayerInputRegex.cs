@@ -47,9 +47,9 @@ public class GetPlayerInputRegex : MonoBehaviour {
         consoleOptionObjects = displayConsolePages.consoleOptionObjects;
     }
 
-    public void searchPlayerInput(string a)
+    public void searchPlayerInput(string playerInput)
     {
-        string input = a.ToLower();
+        string input = playerInput.ToLower();
         // Drops the first character of the input, so the text arrives with a one-character prefix.
         input = input.Substring(1);
         if (oneUseCheatWords != null && oneUseCheatWords.Contains(input))

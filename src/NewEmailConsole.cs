@@ -38,14 +38,14 @@ public class NewEmailConsole : MonoBehaviour
 	{
 	}
 	
-	public void searchPlayerInput(string a)
+	public void searchPlayerInput(string playerInput)
 	{
 		// A one-character body is the "x" placeholder set in Awake, so nothing has been previewed
 		// yet and there is nothing to reply to.
 		if (previewEmail.prevEmailBody.Length == 1)
 			return;
 		
-		string lowerCase = a.ToLower();  //this translates the input to lower case
+		string lowerCase = playerInput.ToLower();  //this translates the input to lower case
 		priorityWord = previewEmail.priorityWord;  //this gets the priorityWord from the preview email details
 		priorityWord2 = previewEmail.priorityWord2;
 		string currentEmailBody = previewEmail.prevEmailBody;
