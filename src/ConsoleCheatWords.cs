@@ -13,9 +13,9 @@ public class ConsoleCheatWords : MonoBehaviour {
     public Timer timer;
     public float increment;
 
-    public void ImplementCheatWord(string x)
+    public void ImplementCheatWord(string word)
     {
-            if (x == cheatWords[0][0] && cheatWord0Counter < int.Parse(cheatWords[0][1]))
+            if (word == cheatWords[0][0] && cheatWord0Counter < int.Parse(cheatWords[0][1]))
         {
             timer.AddSeconds(increment);
             cheatWord0Counter++;

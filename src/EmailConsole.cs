@@ -109,7 +109,7 @@ public class EmailConsole : MonoBehaviour
 
     void ActivateWarningBox(string message)
     {
-        warningBox.GetEmailPriorityMessage(message);
+        warningBox.SetEmailPriorityMessage(message);
         warningBox.ActivateWarningBox(false);
     }
 

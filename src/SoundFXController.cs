@@ -10,13 +10,13 @@ public class SoundFXController : MonoBehaviour {
     /// The same value goes to every listed source and to the master volume, overwriting any
     /// per-source volume.
     /// </summary>
-    public void SetNewVolume(float x)
+    public void SetNewVolume(float volume)
     {
         foreach(AudioSource audioSource in audioSources) 
         {
-            audioSource.volume = x;  
+            audioSource.volume = volume;  
         }
 
-        masterAudioFX.masterAudioVolume = x;
+        masterAudioFX.masterAudioVolume = volume;
     } 
 }

@@ -86,7 +86,7 @@ public class WarningBox : MonoBehaviour
         }
         else
         {
-            // Uses the text last passed to GetEmailPriorityMessage; it is null if that was never
+            // Uses the text last passed to SetEmailPriorityMessage; it is null if that was never
             // called.
             warningBoxText.WriteWarning(priorityRewardMessage, false, false);
                     if (sound != null)
@@ -106,8 +106,8 @@ public class WarningBox : MonoBehaviour
         StartCoroutine(DeactivateWarning());
     }
 
-    public void GetEmailPriorityMessage(string s)
+    public void SetEmailPriorityMessage(string message)
     {
-        priorityRewardMessage = s;
+        priorityRewardMessage = message;
     }
 }
