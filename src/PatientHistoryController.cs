@@ -71,11 +71,9 @@ public class PatientHistoryController : MonoBehaviour
 	/// <summary>
 	/// Only "male" and "female" set a new name; any other sex keeps the previous patient's name.
 	/// </summary>
-	public void GetPatientInfo(int a, bool advice, string sex, List<string> chatWords)
+	public void GetPatientInfo(int patientAge, bool advice, string sex, List<string> chatWords)
 	{
-		int l = playerStats.level;
-		
-		age = a;
+		age = patientAge;
 		gender = sex;
 		
 		if(sex == "male")
