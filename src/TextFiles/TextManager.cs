@@ -11,16 +11,16 @@ namespace TextFiles {
 			List<string> holder = new List<string>();
 			var splitChar = '$';
 			//Strings are seperated by a character e.g. "$, (foo),(bar) is a string"
-			string[] temp = text.text.Split(splitChar);
+			string[] entries = text.text.Split(splitChar);
 			
 			//For every string that has been read.
-			for (int i = 1, len = temp.Where(s => s != null).Count(); i < len; i++)
+			for (int i = 1, len = entries.Where(s => s != null).Count(); i < len; i++)
 			{
-				temp[i] = temp[i].TrimEnd();
-				var trimStart = temp[i].IndexOf(',') == 0 ? 1 : 0;
+				entries[i] = entries[i].TrimEnd();
+				var trimStart = entries[i].IndexOf(',') == 0 ? 1 : 0;
 				
 				
-				holder.Add(temp[i].Remove(0,trimStart));
+				holder.Add(entries[i].Remove(0,trimStart));
 			}
 			
 			return holder;
@@ -35,22 +35,22 @@ namespace TextFiles {
 			var splitChar = '$';
 			var removeElem = ',';
 			
-			string[] temp = text.text.Split(splitChar);
+			string[] entries = text.text.Split(splitChar);
 			
 			//For every string that has been read.
-			for (int i = 1, len = temp.Where(s => s != null).Count(); i < len; i++)
+			for (int i = 1, len = entries.Where(s => s != null).Count(); i < len; i++)
 			{			
 				
-				temp[i] = temp[i].TrimEnd();
-				var temp2 = temp[i].Split(removeElem);
-				var temp3 = new List<string>();
+				entries[i] = entries[i].TrimEnd();
+				var fields = entries[i].Split(removeElem);
+				var keptFields = new List<string>();
 				
-				for(var j = 1; j < temp2.Length; j++)
+				for(var j = 1; j < fields.Length; j++)
 				{	
-					temp3.Add(temp2[j]);
+					keptFields.Add(fields[j]);
 					
 				}
-				toReturn.Add(temp3);
+				toReturn.Add(keptFields);
 			}
 			return toReturn;
 		}
