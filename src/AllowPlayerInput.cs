@@ -138,13 +138,13 @@ public class AllowPlayerInput : MonoBehaviour
 				{
 					if(message.Substring(1, message.Length - 1).ToLower().Contains("save"))
 					{
-						playerStats.GetComponent<PlayerStats>().initialChoiceWasSave = true;
+						playerStats.initialChoiceWasSave = true;
 						message = string.Empty;
 						introSceneText.LoadingScreen2();
 					}
 					else if(message.Substring(1, message.Length - 1).ToLower().Contains("leave"))
 					{
-						playerStats.GetComponent<PlayerStats>().initialChoiceWasSave = false;
+						playerStats.initialChoiceWasSave = false;
 						message = string.Empty;
 						introSceneText.LoadingScreen2();
 					}

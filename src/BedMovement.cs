@@ -48,7 +48,7 @@ public class BedMovement : MonoBehaviour
         // Exact float comparison works because MoveTowards lands exactly on endPosition.
         if(transform.position.x == offScreen) //moving onto the screen
 		{
-			endPosition = new Vector3(onScreen, transform.transform.position.y, transform.transform.position.z);
+			endPosition = new Vector3(onScreen, transform.position.y, transform.position.z);
 			patientDiagnosed = false;
 			scale.scaleUP('x');
 			treatmentRoomText.displayInitialPage();
@@ -57,7 +57,7 @@ public class BedMovement : MonoBehaviour
 		}
 		else //moving off the screen
 		{
-			endPosition = new Vector3(offScreen, transform.transform.position.y, transform.transform.position.z);
+			endPosition = new Vector3(offScreen, transform.position.y, transform.position.z);
 			patientDiagnosed = true;
 			scale.scaleDown();
 			if(!dayController.endOfDay)
