@@ -53,9 +53,8 @@ public class BreastScans : DiseaseScan {
     // Noisy point , not the correct scanner
     protected override void CreateNoisePoint()
     {
-        // Range(0, 5) excludes the upper bound, so the index is always 0 to 4 and matches the
-        // array length.
-        int xCoord = BREASTPOINTS[UnityEngine.Random.Range(0, 5)];
+        // Range excludes the upper bound, so the index is always 0 to 4.
+        int xCoord = BREASTPOINTS[UnityEngine.Random.Range(0, BREASTPOINTS.Length)];
         
         // The int overload is used, so y is 1 to 19.
         graphPoint = UnityEngine.Random.Range(1, 20);
@@ -65,7 +64,7 @@ public class BreastScans : DiseaseScan {
 
     protected override void CreateGoodScanPoint()
     {
-        int xCoord = BREASTPOINTS[UnityEngine.Random.Range(0, 5)];
+        int xCoord = BREASTPOINTS[UnityEngine.Random.Range(0, BREASTPOINTS.Length)];
 
         bool patientHasBreast = DoesPatientHaveBreast();
 
