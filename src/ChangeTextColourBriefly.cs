@@ -27,18 +27,18 @@ public class ChangeTextColourBriefly : MonoBehaviour
 	
 	void OnMouseOver()
 	{
-		text.GetComponent<TextMesh>().color = to;
+		text.color = to;
 	}
 	
 	void OnMouseExit()
 	{
-		text.GetComponent<TextMesh>().color = from;
+		text.color = from;
 	}
 	
 	IEnumerator ChangeColourBriefly()
 	{
-		text.GetComponent<TextMesh>().color = to;
+		text.color = to;
 		yield return new WaitForSeconds(delay);
-		text.GetComponent<TextMesh>().color = from;
+		text.color = from;
 	}
 }

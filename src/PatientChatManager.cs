@@ -165,7 +165,7 @@ public class PatientChatManager : MonoBehaviour
 	{
 		patientDishcharged = false;
 
-		patientPhrase.GetComponent<TextMesh>().text = string.Empty;
+		patientPhrase.text = string.Empty;
 
 		AutoType autoTypeMessage = GetComponent<AutoType>();
 		autoTypeMessage.message = " ";
@@ -195,7 +195,7 @@ public class PatientChatManager : MonoBehaviour
 
 	void ChangeTextColour(int i)
 	{
-		patientPhrase.GetComponent<TextMesh>().color = colorOptions[i];
+		patientPhrase.color = colorOptions[i];
 	}
 
 	void ChooseNextPhraseIfCorrect(int i)
@@ -231,7 +231,7 @@ public class PatientChatManager : MonoBehaviour
 		ChangeTextColour(i);
 			
 		patientPhrase.GetComponent<AutoType>().endEarly = true;
-		patientPhrase.GetComponent<TextMesh>().text = string.Empty;
+		patientPhrase.text = string.Empty;
 		patientPhrase.GetComponent<AutoType>().message = string.Empty;
 		patientPhrase.GetComponent<AutoType>().message = message;
 		patientPhrase.GetComponent<AutoType>().StartTyping();
@@ -275,7 +275,7 @@ public class PatientChatManager : MonoBehaviour
 		chatPausedAsPatientResponding = true;
 
 		// The current text is saved so ResetToPrevious can restore it after delayBeforeReset.
-		var previousPhrase = patientPhrase.GetComponent<TextMesh>().text;
+		var previousPhrase = patientPhrase.text;
 
 		pauseDueToPatientChat = true;
 
