@@ -142,9 +142,9 @@ public class CurrentPatient : MonoBehaviour
 
         ReAssignGlucosePeakYValue();
 
-        int level = ChoosePatientType();
+        int patientType = ChoosePatientType();
 
-        currentPatient = new Patient(level);
+        currentPatient = new Patient(patientType);
 
         playerStats.PatientsSeen();
 

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Holds one generated patient. The int constructor fills the flags, the condition list, age,
-/// gender and chat lines for a given level. Awake looks up scene objects.
+/// gender and chat lines for a given patient type. Awake looks up scene objects.
 /// </summary>
 public class Patient : MonoBehaviour
 {
@@ -52,15 +52,15 @@ public class Patient : MonoBehaviour
 
 
     //for each level 
-    public Patient(int i)
+    public Patient(int patientType)
     {
         
-        // Each later level adds to the rules of the level before it.
+        // Each later type adds to the rules of the type before it.
         string[] patientCancerTypes = new string[] {ValueManager.GET_BLADDER_CANCER, ValueManager.GET_STOMACH_CANCER, ValueManager.GET_BOWEL_CANCER};
 
         patientConditions.Clear();
-        // A single space means "gender not chosen yet". Levels 8 and up set gender themselves; for
-        // any other level it is filled in at the end of this constructor. Keep this value equal to
+        // A single space means "gender not chosen yet". Types 8 and up set gender themselves; for
+        // any other type it is filled in at the end of this constructor. Keep this value equal to
         // the check near the end.
         gender = " ";
         // The integer overload of Random.Range excludes the maximum, so age runs from GET_MIN_AGE
@@ -68,19 +68,19 @@ public class Patient : MonoBehaviour
         age = Random.Range(ValueManager.GET_MIN_AGE, ValueManager.GET_MAX_AGE);
 
         //Advice 0 diabetes not a condition, no osteo
-        if (i == 0)
+        if (patientType == 0)
         {
             needsLifeAdvice = false;
         }
 
         //Advice 1 diabetes not a condition, no osteo
-        if (i == 1)
+        if (patientType == 1)
         {
 
             osteo = false;
 
             // The integer Random.Range excludes its upper bound, so adviceRoll is 1 or 2 with equal odds.
-            // Lifestyle advice is a 50% coin flip in every level from 1 up.
+            // Lifestyle advice is a 50% coin flip in every type from 1 up.
             int adviceRoll = Random.Range(1, 3);
 
             if (adviceRoll == 1)
@@ -95,7 +95,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice 2 diabetes
-        if (i == 2)
+        if (patientType == 2)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -123,7 +123,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice 3 diabetes
-        if (i == 3)
+        if (patientType == 3)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -139,7 +139,7 @@ public class Patient : MonoBehaviour
             float RandomFloat = Random.Range(0.0f, 1.0f);
             if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
             {
-                // From level 3 onward, a diabetic patient always gets the insulin-injection
+                // From type 3 onward, a diabetic patient always gets the insulin-injection
                 // condition as well as diabetes.
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -152,7 +152,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice4 
-        if (i == 4)
+        if (patientType == 4)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -184,9 +184,9 @@ public class Patient : MonoBehaviour
             {
                 osteo = true;
                 patientConditions.Add(ValueManager.GET_OSTEOPOROSIS);
-                // At this level an osteoporosis patient's age is redrawn as GET_MIN_AGE..49,
+                // For this type an osteoporosis patient's age is redrawn as GET_MIN_AGE..49,
                 // because the upper bound of 50 is excluded. That keeps them below the follow-up
-                // scan threshold used from level 5.
+                // scan threshold used from type 5.
                 age = Random.Range(ValueManager.GET_MIN_AGE, 50);
 
             }
@@ -197,7 +197,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice5 
-        if (i == 5)
+        if (patientType == 5)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -241,7 +241,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice6 
-        if (i == 6)
+        if (patientType == 6)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -289,7 +289,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice7
-        if (i == 7)
+        if (patientType == 7)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -335,7 +335,7 @@ public class Patient : MonoBehaviour
             }
 
             // The GU-cancer roll happens after the osteoporosis roll and does not depend on it.
-            // Pre-op chemo always comes with GU cancers at this level.
+            // Pre-op chemo always comes with GU cancers for this type.
             float RandomChance = Random.Range(0.0f, 1.0f);
             if (RandomChance < ValueManager.get_chanceOfGuCancers)
             {
@@ -346,7 +346,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice 8
-        if (i == 8)
+        if (patientType == 8)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -406,8 +406,8 @@ public class Patient : MonoBehaviour
                 breastChance = ValueManager.get_chanceOfBreastFemale;
             }
 
-            // Only the GU branch uses a probability at this level. The breastChance chosen above is not read
-            // here.
+            // Only the GU branch uses a probability for this type. The breastChance chosen above is
+            // not read here.
             float RandomChance = Random.Range(0.0f, 1.0f);
             if (RandomChance < ValueManager.get_chanceOfGuCancers)
             {
@@ -431,7 +431,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice 9
-        if (i == 9)
+        if (patientType == 9)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -513,7 +513,7 @@ public class Patient : MonoBehaviour
             }
         }
         //Advice 10
-        if (i == 10)
+        if (patientType == 10)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -607,7 +607,7 @@ public class Patient : MonoBehaviour
             }
         }
         //Advice 11
-        if (i == 11)
+        if (patientType == 11)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -707,7 +707,7 @@ public class Patient : MonoBehaviour
             }
         }
         //Advice 12
-        if (i == 12)
+        if (patientType == 12)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -805,7 +805,7 @@ public class Patient : MonoBehaviour
         }
 
         //Advice 13
-        if (i == 13)
+        if (patientType == 13)
         {
             int adviceRoll = Random.Range(1, 3);
             if (adviceRoll == 1)
@@ -921,9 +921,9 @@ public class Patient : MonoBehaviour
         }
 
         //Win
-        if (i == 99)
+        if (patientType == 99)
         {
-            // Level 99 is the win case: every flag is set and every condition is listed, with no
+            // Type 99 is the win case: every flag is set and every condition is listed, with no
             // randomness. The age and gender rolls still apply.
             needsLifeAdvice = true;
             patientConditions.Add(ValueManager.GET_LIFESTYLE_ADVICE);
@@ -946,8 +946,8 @@ public class Patient : MonoBehaviour
         }
 
         // The draw happens whether or not it is needed, and gets the same 1-in-3 male bias as
-        // above. It only matters when no level branch set gender, which is the case for 0 to 7, 99
-        // and any unhandled level.
+        // above. It only matters when no type branch set gender, which is the case for 0 to 7, 99
+        // and any unhandled type.
         int defaultGenderRoll = RandomNumber();
         if (gender == " ")
         {
