@@ -76,9 +76,7 @@ public class DiagGuideExamplePoints : MonoBehaviour {
                     // the current wait.
                     if (reset)
                         yield break;
-                    float x = list[h][i].x;
-                    float y = list[h][i].y;
-                    points.pointValues.Add(new Vector2(x, y));
+                    points.pointValues.Add(list[h][i]);
 
                     yield return new WaitForSeconds(delayBetweenPoints);
                 }

@@ -148,14 +148,14 @@ public class DiseaseScan : MonoBehaviour {
         
         // Produces noise when the random value is at or below scanNoise. For example, a scanNoise
         // of 0.1 gives about a 10% chance; 0 gives almost none, and 1 or more always gives noise.
-        float getRandomValue = UnityEngine.Random.Range(0f,1f);
-        return getRandomValue > scanNoise  ? false : true;
+        float randomValue = UnityEngine.Random.Range(0f,1f);
+        return randomValue > scanNoise  ? false : true;
     }
 
-    protected virtual void PlayAudio(string s)
+    protected virtual void PlayAudio(string sound)
     {
         // Any string other than "bad" plays the good sound.
-        if (s == "bad")
+        if (sound == "bad")
         {
             audio.PlayOneShot(badScan);
         }

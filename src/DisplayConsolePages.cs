@@ -147,12 +147,12 @@ public class DisplayConsolePages : MonoBehaviour
                     {
                         for (int x = 0; x < thisPatientDiagnosis.Count; x++)
                         {
-                            GameObject tempObject;
+                            GameObject optionObject;
                             // The diagnosis entries must already be in lower case to match the
                             // keys.
-                            if (consoleOptionObjects.TryGetValue(thisPatientDiagnosis[x], out tempObject))
+                            if (consoleOptionObjects.TryGetValue(thisPatientDiagnosis[x], out optionObject))
                             {
-                                tempObject.GetComponent<TextMesh>().color = Color.yellow;
+                                optionObject.GetComponent<TextMesh>().color = Color.yellow;
                             }
                         }
                     }
