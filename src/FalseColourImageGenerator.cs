@@ -76,8 +76,7 @@ public class FalseColourImageGenerator : MonoBehaviour {
     {
         // Every child Transform is collected, so any other children of this object are included in
         // allSquares as well.
-        Transform[] temp = GetComponentsInChildren<Transform>();
-        foreach (Transform part in temp)
+        foreach (Transform part in GetComponentsInChildren<Transform>())
         {
             allSquares.Add(part.gameObject);
         }
