@@ -22,7 +22,7 @@ public class FalseColourImageScanning : MonoBehaviour
 
 	FalseColourImageGenerator FSCGen;
 
-	bool colouredThree;
+	bool colouredFinalShapeWhite;
 	bool patientHasCondition;
 
 	public RandomStateAssignFSC randomState;
@@ -214,7 +214,7 @@ public class FalseColourImageScanning : MonoBehaviour
 					{
 						// The first good-scan arrival colours the full shape and ends the move for
 						// every square.
-						if (!colouredThree && patientHasCondition)
+						if (!colouredFinalShapeWhite && patientHasCondition)
 						{
 							ColourFinalShape(targetCube, white, true);
 							return;
@@ -222,7 +222,7 @@ public class FalseColourImageScanning : MonoBehaviour
 
 						// Arriving again after the shape is coloured clears it and sends this and
 						// later squares to random squares.
-						if (colouredThree)
+						if (colouredFinalShapeWhite)
 						{	
 							undoColourShape(targetCube, true);
 
@@ -289,18 +289,18 @@ public class FalseColourImageScanning : MonoBehaviour
 
 	float PositiveOrNegativeChangeX(Transform currentSquare, Transform destinationSquare)
 	{
-		Vector2 currentSquarePosition = new Vector2(currentSquare.transform.localPosition.x, currentSquare.transform.localPosition.y);
+		Vector2 currentSquarePosition = new Vector2(currentSquare.localPosition.x, currentSquare.localPosition.y);
 
 		// Rounding to one decimal keeps float drift from flipping the direction. Equal positions
 		// give -1.
-		return Mathf.Round(destinationSquare.transform.localPosition.x * 10) / 10 > Mathf.Round(currentSquarePosition.x * 10) / 10 ? 1 : -1;
+		return Mathf.Round(destinationSquare.localPosition.x * 10) / 10 > Mathf.Round(currentSquarePosition.x * 10) / 10 ? 1 : -1;
 	}
 
 	float PositiveOrNegativeChangeY(Transform currentSquare, Transform destinationSquare)
 	{
-		Vector2 currentSquarePosition = new Vector2(currentSquare.transform.localPosition.x, currentSquare.transform.localPosition.y);
+		Vector2 currentSquarePosition = new Vector2(currentSquare.localPosition.x, currentSquare.localPosition.y);
 
-		return Mathf.Round(destinationSquare.transform.localPosition.y * 10) / 10 > Mathf.Round(currentSquarePosition.y * 10) / 10 ? 1 : -1;
+		return Mathf.Round(destinationSquare.localPosition.y * 10) / 10 > Mathf.Round(currentSquarePosition.y * 10) / 10 ? 1 : -1;
 	}
 
 	void AssignOtherTargetSquares()
@@ -353,7 +353,7 @@ public class FalseColourImageScanning : MonoBehaviour
 
 		if (isWhite)
 		{
-			colouredThree = true;
+			colouredFinalShapeWhite = true;
 		}
 
 		else
@@ -366,12 +366,12 @@ public class FalseColourImageScanning : MonoBehaviour
 	{
 		foreach (GameObject square in targetSquares)
 		{
-			square.GetComponent<MeshRenderer>().material = gameObject.GetComponent<FalseColourImageGenerator> ().cubeColours [Random.Range (0, 4)];
+			square.GetComponent<MeshRenderer>().material = FSCGen.cubeColours [Random.Range (0, FSCGen.cubeColours.Length)];
 		}
 
 		if (isWhite)
 		{
-			colouredThree = false;
+			colouredFinalShapeWhite = false;
 		}
 
 		else
@@ -497,7 +497,7 @@ public class FalseColourImageScanning : MonoBehaviour
 			whiteSquares.Clear();
 			YellowSquares.Clear();
 			currentNumberOfWhiteSquares = currentNumberOfYellowSquares = 0;
-			colouredThree = colouredFinalShapeYellow = false;
+			colouredFinalShapeWhite = colouredFinalShapeYellow = false;
 			// Start is called again to re-roll the allowed white and yellow counts.
 			Start();
 			AssignTargetSquare();
