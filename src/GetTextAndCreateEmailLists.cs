@@ -32,8 +32,6 @@ public class GetTextAndCreateEmailLists : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject playerStats = GameObject.Find("Player Stats");
-
         CreateDictionary();
     }
 
