@@ -13,7 +13,7 @@ public class HighLightText : MonoBehaviour {
     /// </summary>
     void OnMouseDown()
     {
-        highlighter.transform.localPosition = new Vector3(highlighter.transform.localPosition.x, transform.localPosition.y - GetComponent<MeshRenderer>().renderer.bounds.extents.y, highlighter.transform.localPosition.z);
+        highlighter.transform.localPosition = new Vector3(highlighter.transform.localPosition.x, transform.localPosition.y - GetComponent<MeshRenderer>().bounds.extents.y, highlighter.transform.localPosition.z);
 
         foreach (TextMesh item in textToHighLight)
         {
@@ -24,7 +24,7 @@ public class HighLightText : MonoBehaviour {
 
     public void SetInitialView()
     {
-            highlighter.transform.localPosition = new Vector3(highlighter.transform.localPosition.x, transform.localPosition.y - GetComponent<MeshRenderer>().renderer.bounds.extents.y, highlighter.transform.localPosition.z);
+            highlighter.transform.localPosition = new Vector3(highlighter.transform.localPosition.x, transform.localPosition.y - GetComponent<MeshRenderer>().bounds.extents.y, highlighter.transform.localPosition.z);
 
             foreach (TextMesh item in textToHighLight)
             {

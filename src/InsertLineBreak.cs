@@ -173,14 +173,14 @@ public class InsertLineBreak : MonoBehaviour {
 
     private string ReInsertRichTextFormatting(string s)
     {
-        int fake = 0;
+        int insertedLength = 0;
         for (int i = 0; i < richTextFormat.Count; i++)
         {
             // Indexes were recorded with earlier tags already removed, so each insertion is
             // shifted by the length of the tags put back before it.
-            fake += i > 0 ? richTextFormat[i - 1].Length: 0;
+            insertedLength += i > 0 ? richTextFormat[i - 1].Length: 0;
 
-            s = s.Insert(richTextIndexes[i] + fake, richTextFormat[i]);
+            s = s.Insert(richTextIndexes[i] + insertedLength, richTextFormat[i]);
         }
         return s;
     }
