@@ -43,8 +43,6 @@ public class LerpAlpha : MonoBehaviour
 	    {
 	        if (fadeOut)
 	        {
-                float distCovered = (Time.time - startTime) * speed;
-                float fracJourney = distCovered / 1;
                 gameObject.GetComponent<TextMesh>().color = notVisible;
 	        }
 	        else
