@@ -420,8 +420,6 @@ public class AssignEmailsToSlots : MonoBehaviour
     void Start()
     {
 		playerStats = GameObject.Find("Player Stats");
-    	int getLevel = playerStats.GetComponent<PlayerStats>().level;
-    	
         Screen.showCursor = true;
 		activeEmails = playerStats.GetComponent<PlayerStats>().activeEmails;
 		CreateActiveEmailList();

@@ -29,8 +29,6 @@ public class NewAssignEmailsToSlots : MonoBehaviour
 			AutoSave();
 		}
 
-    	int getLevel = playerStats.GetComponent<PlayerStats>().level;
-    	
         Screen.showCursor = true;
 		activeEmails = playerStats.GetComponent<PlayerStats>().activeEmails;
 		CreateActiveEmailList();
