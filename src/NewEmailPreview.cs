@@ -151,15 +151,15 @@ public class NewEmailPreview : MonoBehaviour {
 	
 	private void DisplayProfilePic(string name)
 	{
-		Sprite s;
+		Sprite sprite;
 
-		namesAndProfilePics.TryGetValue(name.ToLower(), out s);
+		namesAndProfilePics.TryGetValue(name.ToLower(), out sprite);
 			
 		// Sprite converts to bool as a Unity object, so a missing key leaves null and selects the
 		// fallback.
-		if(s)
+		if(sprite)
 		{
-			profilePic.sprite = s;
+			profilePic.sprite = sprite;
 		}
 		else
 		{

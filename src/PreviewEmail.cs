@@ -166,14 +166,14 @@ public class PreviewEmail : MonoBehaviour
 	
 	private void DisplayProfilePic(string name)
 	{
-		Sprite s;
+		Sprite sprite;
 
-		namesAndProfilePics.TryGetValue(name.ToLower(), out s);
+		namesAndProfilePics.TryGetValue(name.ToLower(), out sprite);
 			
 		// A missing name leaves null, which the Sprite bool test treats as false.
-		if(s)
+		if(sprite)
 		{
-			profilePic.sprite = s;
+			profilePic.sprite = sprite;
 		}
 		else
 		{
