@@ -7,7 +7,6 @@ public class NewSendButton : MonoBehaviour {
 	public void OnClick () 
 	{
 		// Passes the current typed text on, exactly as the Enter path would.
-		string input = playerInput.GetMessage();
-		playerInput.EnterMessage(input);
+		playerInput.EnterMessage(playerInput.GetMessage());
 	}
 }
