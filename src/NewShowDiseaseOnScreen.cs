@@ -14,7 +14,7 @@ public class NewShowDiseaseOnScreen : MonoBehaviour {
 	public void OnClick () {
 		
 		// Passes this button's fixed disease index; indices beyond the loaded list do nothing.
-		diseases.GetComponent<NewDiseaseController> ().PassToShowDiseaseInfo (diseaseIndex);
+		diseases.PassToShowDiseaseInfo (diseaseIndex);
 	}
 
 }

@@ -22,8 +22,7 @@ public class NewShowHideLockButton : MonoBehaviour {
 	public void ShowButton () {
 		lockButton.SetActive (true);
 		GetComponent<Text> ().text = "Locked";
-		NewHighlightDiagButton script = GetComponentInParent<NewHighlightDiagButton>();
-		script.Lock ();
+		GetComponentInParent<NewHighlightDiagButton>().Lock ();
 		GetComponentInParent<NewControlAlertFlash> ().StopAlerts ();
 
 	}
