@@ -135,7 +135,7 @@ public class OptionsMenu : Menu
         audioController.setVolumes(hSliderValueFX, hSliderValueMusic);
     }
 
-    protected virtual void DrawMenuWithSliders(int buttonNumber1, int buttonNumber2)
+    protected virtual void DrawMenuWithSliders(int fxSliderButton, int musicSliderButton)
     {
         GUI.skin = mySkin;
 
@@ -166,7 +166,7 @@ public class OptionsMenu : Menu
 
                 // Each slider adds ButtonHeight to renderY, pushing the following button down
                 // below it.
-                if (i - 1 == buttonNumber1 && i - 1 == buttonNumber2)
+                if (i - 1 == fxSliderButton && i - 1 == musicSliderButton)
                 {
                     // Create a horizontal slider so user can adjust volume
                     hSliderValueFX = GUI.HorizontalSlider (new Rect (renderX, renderY + (CoreValues.ValueManager.ButtonHeight / 4), 
@@ -188,7 +188,7 @@ public class OptionsMenu : Menu
                         + (CoreValues.ValueManager.ButtonHeight / 4) - 20, 60, 40), musicVolText);
                     renderY += CoreValues.ValueManager.ButtonHeight;
                 }
-                else if (i - 1 == buttonNumber1)
+                else if (i - 1 == fxSliderButton)
                 {
                     // Create a horizontal slider so user can adjust volume
                     hSliderValueFX = GUI.HorizontalSlider (new Rect (renderX, renderY + (CoreValues.ValueManager.ButtonHeight / 4), 
@@ -199,7 +199,7 @@ public class OptionsMenu : Menu
                         + (CoreValues.ValueManager.ButtonHeight / 4) - 20, 60, 40), fxVolText);
                     renderY += CoreValues.ValueManager.ButtonHeight;
                 }
-                else if (i - 1 == buttonNumber2)
+                else if (i - 1 == musicSliderButton)
                 {
                     // Create a horizontal slider so user can adjust music volume
                     hSliderValueMusic = GUI.HorizontalSlider (new Rect (renderX, renderY + (CoreValues.ValueManager.ButtonHeight / 4), 
