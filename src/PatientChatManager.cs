@@ -193,16 +193,16 @@ public class PatientChatManager : MonoBehaviour
 		GeneratePhrase();
 	}
 
-	void ChangeTextColour(int i)
+	void ChangeTextColour(int colourIndex)
 	{
-		patientPhrase.color = colorOptions[i];
+		patientPhrase.color = colorOptions[colourIndex];
 	}
 
-	void ChooseNextPhraseIfCorrect(int i)
+	void ChooseNextPhraseIfCorrect(int chatWordIndex)
 	{
-		// Index i picks the patient's expected chat word. Its position in allChatTypes selects the
-		// response group; an unknown word gives -1 and throws.
-		string nextType = currentPatient.currentPatient.patientChatWords[i];
+		// chatWordIndex picks the patient's expected chat word. Its position in allChatTypes
+		// selects the response group; an unknown word gives -1 and throws.
+		string nextType = currentPatient.currentPatient.patientChatWords[chatWordIndex];
 
 		int typeIndex = allChatTypes.FindIndex(a => a == nextType); 
 
@@ -224,11 +224,11 @@ public class PatientChatManager : MonoBehaviour
 	/// Colour index 0 is normal chat, 1 marks a wrong answer and 2 a correct one. Setting endEarly
 	/// stops any message still being typed before the new one starts.
 	/// </summary>
-	IEnumerator displayPhrase(string message, int i, float delayLocal)
+	IEnumerator displayPhrase(string message, int colourIndex, float delayLocal)
 	{	
 		yield return new WaitForSeconds(delayLocal);
 		
-		ChangeTextColour(i);
+		ChangeTextColour(colourIndex);
 			
 		patientPhrase.GetComponent<AutoType>().endEarly = true;
 		patientPhrase.text = string.Empty;
