@@ -231,8 +231,7 @@ public class PlayerStats : MonoBehaviour
     {
         List<string> emailBodies = new List<string>();
 
-        string fname = index.ToString();
-        TextAsset txt = Resources.Load(folder + "/" + fname) as TextAsset;
+        TextAsset txt = Resources.Load(folder + "/" + index.ToString()) as TextAsset;
         if (txt)
         {
             return TextFiles.TextManager.ExtractTextFromFile(txt);
@@ -251,8 +250,7 @@ public class PlayerStats : MonoBehaviour
 
         List<string> choiceEmails = new List<string>();
         List<string> tempChoiceEmails;
-        string fname = sideWithHacker ? "Level Emails/hacker" : "Level Emails/!hacker";
-        tempChoiceEmails = GetNewEmails(level, fname);
+        tempChoiceEmails = GetNewEmails(level, sideWithHacker ? "Level Emails/hacker" : "Level Emails/!hacker");
         if (tempChoiceEmails.Count != 0)
         {
             choiceEmails.AddRange(tempChoiceEmails);
@@ -260,16 +258,14 @@ public class PlayerStats : MonoBehaviour
 
         if (level > CoreValues.ValueManager.GetLevelWhenKingChoiceOffered)
         {
-            string fname2 = sideWithKing ? "Level Emails/king" : "Level Emails/!king";
-            tempChoiceEmails = GetNewEmails(level, fname2);
+            tempChoiceEmails = GetNewEmails(level, sideWithKing ? "Level Emails/king" : "Level Emails/!king");
             if (tempChoiceEmails.Count != 0)
             {
                 choiceEmails.AddRange(tempChoiceEmails);
             }
             if (level > CoreValues.ValueManager.GetLevelTeoChoiceOffered)
             {
-                string fname3 = sideWithTeo ? "Level Emails/teo" : "Level Emails/!teo";
-                tempChoiceEmails = GetNewEmails(level, fname3);
+                tempChoiceEmails = GetNewEmails(level, sideWithTeo ? "Level Emails/teo" : "Level Emails/!teo");
                 if (tempChoiceEmails.Count != 0)
                 {
                     choiceEmails.AddRange(tempChoiceEmails);
@@ -314,8 +310,7 @@ public class PlayerStats : MonoBehaviour
                 {
                     if (CoreValues.ValueManager.GET_LEVELSWITHSPECIALHACKEREMAILSTOADD[i] == level)
                     {
-                        int j = i;
-                        AddOtherSpecialEmails(j, CoreValues.ValueManager.GET_HACKER);
+                        AddOtherSpecialEmails(i, CoreValues.ValueManager.GET_HACKER);
                     }
                 }
             }
