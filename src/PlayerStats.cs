@@ -597,9 +597,9 @@ public class PlayerStats : MonoBehaviour
         Email email;
         // A reported patient is removed, so each failed patient can trigger at most one email.
         int randomPatient = Random.Range(0, failedPatients.Count);
-        List<string> tempString = failedPatients[randomPatient];
+        List<string> failedPatient = failedPatients[randomPatient];
         // Entries hold the first name at index 0 and the gender at index 1.
-        if (tempString[1] == CoreValues.ValueManager.GET_MALEGENDER)
+        if (failedPatient[1] == CoreValues.ValueManager.GET_MALEGENDER)
         {
             List<string> tempStrings = GetNewEmails(1, "Patient Fail Emails");
             email = new Email(tempStrings[Random.Range(0, tempStrings.Count)]);
@@ -612,7 +612,7 @@ public class PlayerStats : MonoBehaviour
 
         if (email.body.Contains(CoreValues.ValueManager.Get_patientNameKeyword))
         {
-            email.body = email.body.Replace(CoreValues.ValueManager.Get_patientNameKeyword, tempString[0]);
+            email.body = email.body.Replace(CoreValues.ValueManager.Get_patientNameKeyword, failedPatient[0]);
 
         }
 
