@@ -44,9 +44,9 @@ public class PulseLine : MonoBehaviour {
 		float height = scaleY * bounds.extents.y;
 		
 		// The line starts at the bottom-centre edge of this mesh, converted to screen pixels.
-		Vector3 vect1 = camera.WorldToScreenPoint( new Vector3(transform.position.x, transform.position.y - (height), transform.position.z));
+		Vector3 startPoint = camera.WorldToScreenPoint( new Vector3(transform.position.x, transform.position.y - (height), transform.position.z));
 		
-		start = new Vector2(vect1.x, vect1.y);
+		start = new Vector2(startPoint.x, startPoint.y);
 		// Both points start equal, so the line has zero length until Update grows it.
 		points = new Vector2[2]; //Two points in the vector line
 		points[0] = start;
@@ -109,23 +109,23 @@ public class PulseLine : MonoBehaviour {
 		float height = scaleY * bounds.extents.y;
 		
 		if(topSide){
-			Vector3 vect2 = camera.WorldToScreenPoint( new Vector3(target.transform.position.x, (target.transform.position.y + height), target.transform.position.z));
-			return new Vector2(vect2.x, vect2.y);
+			Vector3 topPoint = camera.WorldToScreenPoint( new Vector3(target.transform.position.x, (target.transform.position.y + height), target.transform.position.z));
+			return new Vector2(topPoint.x, topPoint.y);
 		}
 		
 		if(leftSide){
 			
-			Vector3 vect4 = camera.WorldToScreenPoint( new Vector3(target.transform.position.x - width, target.transform.position.y, target.transform.position.z));
-			return new Vector2(vect4.x, vect4.y);
+			Vector3 leftPoint = camera.WorldToScreenPoint( new Vector3(target.transform.position.x - width, target.transform.position.y, target.transform.position.z));
+			return new Vector2(leftPoint.x, leftPoint.y);
 		}
 		
 		if(bottom){
-			Vector3 vect5 = camera.WorldToScreenPoint( new Vector3(target.transform.position.x, target.transform.position.y - height, target.transform.position.z));
-			return new Vector2(vect5.x, vect5.y);
+			Vector3 bottomPoint = camera.WorldToScreenPoint( new Vector3(target.transform.position.x, target.transform.position.y - height, target.transform.position.z));
+			return new Vector2(bottomPoint.x, bottomPoint.y);
 			
 		}
 		
-		Vector3 vect3 = camera.WorldToScreenPoint(new Vector3(target.transform.position.x + width, target.transform.position.y, target.transform.position.z));
-		return new Vector2(vect3.x, vect3.y);
+		Vector3 rightPoint = camera.WorldToScreenPoint(new Vector3(target.transform.position.x + width, target.transform.position.y, target.transform.position.z));
+		return new Vector2(rightPoint.x, rightPoint.y);
 	}
 }

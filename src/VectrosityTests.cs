@@ -8,12 +8,12 @@ public class VectrosityTests : MonoBehaviour {
 	public float speed = 0.5f;
 	float scaleX;
 	float scaleY;
-	Vector2 vect1;
-	Vector2 vect2;
-	Vector2 vect3;
-	Vector2 vect4;
-	Vector2 vect5;
-	Vector2 vect6;
+	Vector2 centre;
+	Vector2 topLeft;
+	Vector2 topRight;
+	Vector2 bottomRight;
+	Vector2 bottomLeft;
+	Vector2 closingCorner;
 	public float startTime;
 	public float journeyLength;
 	public Material lineMaterial;
@@ -39,41 +39,41 @@ public class VectrosityTests : MonoBehaviour {
 		float width = scaleX * bounds.extents.x;
 		float height = scaleY * bounds.extents.y;
 		
-		Vector3 vect1 = camera.WorldToScreenPoint( new Vector3(transform.position.x, transform.position.y, transform.position.z));
+		Vector3 centre = camera.WorldToScreenPoint( new Vector3(transform.position.x, transform.position.y, transform.position.z));
 		// The corners in order are top-left, top-right, bottom-right and bottom-left.
-		Vector3 vect2 = camera.WorldToScreenPoint( new Vector3(transform.position.x - width, transform.position.y + height, transform.position.z));
-		Vector3 vect3 = camera.WorldToScreenPoint(new Vector3( transform.position.x + width, transform.position.y + height, transform.position.z));
-		Vector3 vect4 = camera.WorldToScreenPoint( new Vector3(transform.position.x + width, transform.position.y - height, transform.position.z));
-		Vector3 vect5 = camera.WorldToScreenPoint( new Vector3(transform.position.x - width, transform.position.y - height, transform.position.z));
-		Vector3 vect6 = vect2;
+		Vector3 topLeft = camera.WorldToScreenPoint( new Vector3(transform.position.x - width, transform.position.y + height, transform.position.z));
+		Vector3 topRight = camera.WorldToScreenPoint(new Vector3( transform.position.x + width, transform.position.y + height, transform.position.z));
+		Vector3 bottomRight = camera.WorldToScreenPoint( new Vector3(transform.position.x + width, transform.position.y - height, transform.position.z));
+		Vector3 bottomLeft = camera.WorldToScreenPoint( new Vector3(transform.position.x - width, transform.position.y - height, transform.position.z));
+		Vector3 closingCorner = topLeft;
 
 
 		// The implicit Vector3 to Vector2 conversion drops z.
-		this.vect2 = vect2;
-		this.vect3 = new Vector2(vect3.x, vect3.y);
-		this.vect4 = new Vector2(vect4.x, vect4.y);
-		this.vect5 = new Vector2(vect5.x, vect5.y);
-		this.vect6 = new Vector2(vect6.x, vect6.y);
+		this.topLeft = topLeft;
+		this.topRight = new Vector2(topRight.x, topRight.y);
+		this.bottomRight = new Vector2(bottomRight.x, bottomRight.y);
+		this.bottomLeft = new Vector2(bottomLeft.x, bottomLeft.y);
+		this.closingCorner = new Vector2(closingCorner.x, closingCorner.y);
 		
 
 		if (lerp) { //Lerp system
 
 			// All points start collapsed at top-left, and Update unfolds them.
-			points [0] = new Vector2 (this.vect2.x, this.vect2.y);
-			points [1] = new Vector2 (this.vect2.x, this.vect2.y);
-			points [2] = new Vector2 (this.vect2.x, this.vect2.y);
-			points [3] = new Vector2 (this.vect2.x, this.vect2.y);
-			points [4] = new Vector2 (this.vect2.x, this.vect2.y);
+			points [0] = new Vector2 (this.topLeft.x, this.topLeft.y);
+			points [1] = new Vector2 (this.topLeft.x, this.topLeft.y);
+			points [2] = new Vector2 (this.topLeft.x, this.topLeft.y);
+			points [3] = new Vector2 (this.topLeft.x, this.topLeft.y);
+			points [4] = new Vector2 (this.topLeft.x, this.topLeft.y);
 		
 			VectorLine.Destroy(ref myLine);
 			myLine = new VectorLine (name, points, color, lineMaterial, this.width, LineType.Continuous, Joins.Weld);
 		} else { //DrawLine system
 
-			points [0] = new Vector2 (this.vect2.x, this.vect2.y);
-			points [1] = new Vector2 (this.vect3.x, this.vect3.y);
-			points [2] = new Vector2 (this.vect4.x, this.vect4.y);
-			points [3] = new Vector2 (this.vect5.x, this.vect5.y);
-			points [4] = new Vector2 (this.vect2.x, this.vect2.y);
+			points [0] = new Vector2 (this.topLeft.x, this.topLeft.y);
+			points [1] = new Vector2 (this.topRight.x, this.topRight.y);
+			points [2] = new Vector2 (this.bottomRight.x, this.bottomRight.y);
+			points [3] = new Vector2 (this.bottomLeft.x, this.bottomLeft.y);
+			points [4] = new Vector2 (this.topLeft.x, this.topLeft.y);
 			
 			VectorLine.Destroy(ref myLine);
 			myLine = new VectorLine (name, points, color, lineMaterial, this.width, LineType.Continuous, Joins.Weld);
@@ -86,19 +86,19 @@ public class VectrosityTests : MonoBehaviour {
 		startTime = Time.time;
 		// The top edge length sets the shared fraction, so a side of a different length moves at a
 		// different pixel speed.
-		journeyLength = Vector2.Distance(points[0], this.vect3);
+		journeyLength = Vector2.Distance(points[0], this.topRight);
 	}
 
 	private void Update () {
 		// Only point 1 reaching top-right is tested, truncated to whole pixels.
-		if ((int)Vector2.Distance (points[1], this.vect3) != 0 && lerp) { //Lerp all the vector points to create the vector line 
-			LerpLine(points[1], this.vect3, 1);
-			LerpLine(points[2], this.vect4, 2);
-			LerpLine(points[3], this.vect5, 3);
-			LerpLine(points[4], this.vect6, 4);
+		if ((int)Vector2.Distance (points[1], this.topRight) != 0 && lerp) { //Lerp all the vector points to create the vector line 
+			LerpLine(points[1], this.topRight, 1);
+			LerpLine(points[2], this.bottomRight, 2);
+			LerpLine(points[3], this.bottomLeft, 3);
+			LerpLine(points[4], this.closingCorner, 4);
 			this.GetComponent<MeshRenderer> ().enabled = true; 
 		}
-		if (points [4] == vect6) {
+		if (points [4] == closingCorner) {
 			complete = true;
 		}
 	}
