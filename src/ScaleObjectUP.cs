@@ -76,11 +76,11 @@ public class ScaleObjectUP : MonoBehaviour {
 		}
 	}
 	
-	public void scaleUP(char a)
+	public void scaleUP(char axis)
 	{
 		// 'y' acts only while the x phase is running. Any character other than 'x' or 'y' does
 		// nothing.
-		if (a == 'y' && scalingX) {
+		if (axis == 'y' && scalingX) {
 			start = new Vector3(transform.localScale.x, intermediateY, transform.localScale.z);
 			transform.localScale = start;
 			
@@ -92,7 +92,7 @@ public class ScaleObjectUP : MonoBehaviour {
 				audioSource.mute = false;
 				audioSource.Play();
 			}
-		} else if (a == 'x') {
+		} else if (axis == 'x') {
 			// The x phase always grows from zero width.
 			start = new Vector3 (0, intermediateY, transform.localScale.z);
 			tempEnd = new Vector3(endValue.x, intermediateY, transform.localScale.z);
