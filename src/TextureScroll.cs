@@ -24,9 +24,7 @@ public class TextureScroll : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float x = scrollSpeed * Time.deltaTime;
-
-        offset = offset + x;
+        offset = offset + scrollSpeed * Time.deltaTime;
             _material.mainTextureOffset = new Vector2(0, offset);
     }
 }
