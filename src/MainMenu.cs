@@ -110,7 +110,7 @@ public class MainMenu : Menu
 
     private void LoadGamePlaytesting()
     {
-        GetComponent<MainMenu>().enabled = false;
+        enabled = false;
 
         //Activate load menu
         string menuType = "load";

@@ -62,7 +62,7 @@ public class PauseMenu : Menu
     {
         // Time.timeScale is set back to 1 and UserInput is re-enabled.
         Time.timeScale = 1;
-        GetComponent<PauseMenu>().enabled = false;
+        enabled = false;
         GetComponent<UserInput>().enabled = true;
 
         // The cursor is hidden again only in the "treatmentRoomNew" scene.
@@ -79,7 +79,7 @@ public class PauseMenu : Menu
         // timeScale persists across scene loads, so it is reset before the main menu loads, and
         // the cursor is shown for that menu.
         Time.timeScale = 1;
-        GetComponent<PauseMenu>().enabled = false;
+        enabled = false;
         GetComponent<UserInput>().enabled = true;
         CoreValues.ValueManager.MenuOpen = false;
         Screen.showCursor = true;
@@ -88,7 +88,7 @@ public class PauseMenu : Menu
 
     private void SaveGame()
     {
-        GetComponent<PauseMenu>().enabled = false;
+        enabled = false;
         string menuType = "save";
         SaveMenu saveMenu = GetComponent<SaveMenu>();
         if (saveMenu)
@@ -100,7 +100,7 @@ public class PauseMenu : Menu
 
     private void LoadGame()
     {
-        GetComponent<PauseMenu>().enabled = false;
+        enabled = false;
         string menuType = "load";
         SaveMenu loadMenu = GetComponent<SaveMenu>();
         if (loadMenu)
@@ -113,7 +113,7 @@ public class PauseMenu : Menu
     private void GameOptions()
     {
         // OptionsMenu re-enables this component when it returns.
-        GetComponent<PauseMenu>().enabled = false;
+        enabled = false;
         OptionsMenu options = GetComponent<OptionsMenu>();
         if (options)
         {

@@ -31,7 +31,7 @@ public class UserInput : MonoBehaviour
 		this.GetComponentInChildren<PauseMenu>().enabled = true;
 		
 		// disables the userInput script
-		GetComponent<UserInput>().enabled = false;
+		enabled = false;
 		
 		// activates the cursor
 		Screen.showCursor = true;
