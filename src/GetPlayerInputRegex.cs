@@ -141,9 +141,9 @@ public class GetPlayerInputRegex : MonoBehaviour {
         }
     }
 
-    private void displayNextMessage(string matches)
+    private void displayNextMessage(string command)
     {
-        string match = matches.ToLower();
+        string match = command.ToLower();
         // Any text not handled by a case below is treated as a condition or treatment option on
         // the page.
         switch (match)
@@ -198,8 +198,6 @@ public class GetPlayerInputRegex : MonoBehaviour {
                     // changeToGreen is null.
                     consoleOptionObjects.TryGetValue(lastselectedText, out changeToGreen);
                     changeToGreen.GetComponent<TextMesh>().color = Color.green;
-                    var message = changeToGreen.GetComponent<TextMesh>().text;
-                    changeToGreen.GetComponent<TextMesh>().text = message;
                     displayConsolePages.DisplayErrorMessage("Treatment removed", Color.yellow);
                     thisPatientDiagnosis.RemoveAt(thisPatientDiagnosis.Count - 1);
                 }
@@ -233,11 +231,11 @@ public class GetPlayerInputRegex : MonoBehaviour {
                 GameObject changeToYellow;
                 consoleOptionObjects.TryGetValue(match, out changeToYellow);
                 // Stored lower-case so the option is only recorded once even if matched again.
-                if (!thisPatientDiagnosis.Contains(matches.ToLower()))
+                if (!thisPatientDiagnosis.Contains(command.ToLower()))
                 {
-                    thisPatientDiagnosis.Add(matches.ToLower());
+                    thisPatientDiagnosis.Add(command.ToLower());
                 }
-                GenerateConsoleMessage(matches);
+                GenerateConsoleMessage(command);
                 audio.PlayOneShot(success);
                 changeToYellow.GetComponent<TextMesh>().color = Color.yellow;
                 break;
