@@ -111,7 +111,7 @@ public class Patient : MonoBehaviour
             // Condition rolls compare a uniform float in [0, 1] with a probability. For example, a
             // chance of 0.3 passes about 30% of the time.
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -137,7 +137,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 // From type 3 onward, a diabetic patient always gets the insulin-injection
                 // condition as well as diabetes.
@@ -166,7 +166,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -211,7 +211,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -255,7 +255,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -303,7 +303,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -360,7 +360,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -445,7 +445,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -527,7 +527,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -621,7 +621,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -721,7 +721,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);
@@ -819,7 +819,7 @@ public class Patient : MonoBehaviour
             }
 
             float RandomFloat = Random.Range(0.0f, 1.0f);
-            if (ValueManager.get_chanceOfDiatbetes > RandomFloat)
+            if (ValueManager.get_chanceOfDiabetes > RandomFloat)
             {
                 diabetes = true;
                 patientConditions.Add(ValueManager.GET_DIABETES);

@@ -319,7 +319,7 @@ namespace CoreValues
         static int addedTime = 1;
 
         //these indexes are for the email array will be in charge of sending out special event emails
-        static int indexForlNoEmailToSend = 100;
+        static int indexForNoEmailToSend = 100;
         static int indexForObjectivesAccuracyChange = 999;
         static int indexForSidingWithHacker = 998;
         static int indexForSidingWithKing = 997;
@@ -336,7 +336,7 @@ namespace CoreValues
         /// Level lists. Each getter returns the array itself, not a copy.
         /// </summary>
         static int[] levelsWithSpecialObjectives = new int[] { 6, 13, 15, 18 };
-        static int[] levelsWithSpecialHackerlEmailsToAdd = new int[] { 13, 18 };
+        static int[] levelsWithSpecialHackerEmailsToAdd = new int[] { 13, 18 };
         static int[] levelsWithSpecialConsoleDisplay = new int[] { 7, 13, 19 };
         static int[] levelsWithTeoHackConsole = new int[] { 17 };
         static int[] levelsWithTeoHackScanNoise = new int[] { 24 };
@@ -554,7 +554,7 @@ namespace CoreValues
             get { return chanceOfOsteo; }
         }
 
-        public static float get_chanceOfDiatbetes
+        public static float get_chanceOfDiabetes
         {
             get { return chanceOfDiabetes; }
         }
@@ -1138,7 +1138,7 @@ namespace CoreValues
         public static int GET_INDEXFORNOEMAILTOSEND
         {
             // 100 lies outside the 988 to 999 block used by the other event codes.
-            get { return indexForlNoEmailToSend; }
+            get { return indexForNoEmailToSend; }
         }
 
         public static int GET_INDEXFOROBJECTIVESACCURACYCHANGE
@@ -1214,7 +1214,7 @@ namespace CoreValues
 
         public static int[] GET_LEVELSWITHSPECIALHACKEREMAILSTOADD
         {
-            get { return levelsWithSpecialHackerlEmailsToAdd; }
+            get { return levelsWithSpecialHackerEmailsToAdd; }
         }
 
         public static int[] GET_LEVELSWITHSPECIALCONSOLEDISPLAY
