@@ -53,7 +53,7 @@ public class CurrentPatient : MonoBehaviour
         return (playerStats.level >= CoreValues.ValueManager.GetLevelGraphIsAvailable) ? true : false;
     }
 
-    bool IsChatAvaialble()
+    bool IsChatAvailable()
     {
         return (playerStats.level >= CoreValues.ValueManager.GetLevelPatientChatAppears) ? true : false;
     }
@@ -165,7 +165,7 @@ public class CurrentPatient : MonoBehaviour
             AssignFSCHIVTargetSquares();
         }
 
-        if (IsChatAvaialble())
+        if (IsChatAvailable())
         {
             patientChatManager.DisplayName();
         }

@@ -44,7 +44,7 @@ public class NewEmailPreview : MonoBehaviour {
 		playerName = GameObject.Find("Player Stats").GetComponent<PlayerStats>().playerName;
 		priorityWord = " ";
 		CreateProfilePicDictionary();
-		CreateEmailDicationary();
+		CreateEmailDictionary();
 	}
 	
 	public void PreviewEmailOnScreen(Email e)
@@ -119,7 +119,7 @@ public class NewEmailPreview : MonoBehaviour {
 		namesAndProfilePics.Add(CoreValues.ValueManager.GET_NEWS, profilePics[8]);
 	}
 	
-	private void CreateEmailDicationary()
+	private void CreateEmailDictionary()
 	{
 		namesAndEmails.Add(CoreValues.ValueManager.GET_TEO, CoreValues.ValueManager.GET_TEOEMAIL);
 		namesAndEmails.Add(CoreValues.ValueManager.GET_KING, CoreValues.ValueManager.GET_KINGEMAIL);

@@ -116,7 +116,7 @@ public class PlayerStats : MonoBehaviour
         float rand = Random.Range(0f, 1f);
         // The colleague roll is made once per diagnosis, even when the diagnosis is correct and
         // the roll goes unused.
-        bool willCollegeCatchError = ChanceOfPatientBeingCaughtBeforeComplaint() > rand ? true : false;
+        bool willColleagueCatchError = ChanceOfPatientBeingCaughtBeforeComplaint() > rand ? true : false;
         // patientConditions must have been set through StoreCurrentPatientConditions first, or
         // this throws.
         if (conditionsEnteredInConsole.Count == 0 && patientConditions.Count == 0)  // if there is no disease and they didn't diagnose them with one.
@@ -125,7 +125,7 @@ public class PlayerStats : MonoBehaviour
         }
         else if (conditionsEnteredInConsole.Count < patientConditions.Count)  // if they didn't diagnose them with the right number of conditions.
         {
-            if (!willCollegeCatchError)
+            if (!willColleagueCatchError)
             {
                 GameObject.Find("Main Camera").GetComponent<WarningBox>().ActivateWarningBox(false);
                 StoreFailedPatients(patientGender);
@@ -137,7 +137,7 @@ public class PlayerStats : MonoBehaviour
         }
         else if (conditionsEnteredInConsole.Count > patientConditions.Count)  // if they didn't diagnose them with the right number of conditions.
         {
-            if (!willCollegeCatchError)
+            if (!willColleagueCatchError)
             {
                 GameObject.Find("Main Camera").GetComponent<WarningBox>().ActivateWarningBox(true);
                 StoreFailedPatients(patientGender);
@@ -164,7 +164,7 @@ public class PlayerStats : MonoBehaviour
             {
                 correctDiagnoses++;
             }
-            else if (!willCollegeCatchError)
+            else if (!willColleagueCatchError)
             {
                 GameObject.Find("Main Camera").GetComponent<WarningBox>().ActivateWarningBox(false);
                 StoreFailedPatients(patientGender);

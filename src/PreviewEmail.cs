@@ -49,7 +49,7 @@ public class PreviewEmail : MonoBehaviour
 		playerName = GameObject.Find("Player Stats").GetComponent<PlayerStats>().playerName;
 		priorityWord = " ";
 		CreateProfilePicDictionary();
-		CreateEmailDicationary();
+		CreateEmailDictionary();
 	}
 	
 	// Update is called once per frame
@@ -134,7 +134,7 @@ public class PreviewEmail : MonoBehaviour
 		namesAndProfilePics.Add(CoreValues.ValueManager.GET_NEWS, profilePics[8]);
 	}
 	
-	private void CreateEmailDicationary()
+	private void CreateEmailDictionary()
 	{
 		namesAndEmails.Add(CoreValues.ValueManager.GET_TEO, CoreValues.ValueManager.GET_TEOEMAIL);
 		namesAndEmails.Add(CoreValues.ValueManager.GET_KING, CoreValues.ValueManager.GET_KINGEMAIL);
